@@ -1,6 +1,5 @@
 using System.Resources;
 using System.Security;
-using Borland.Delphi.Units;
 using Garvezo.WindowsCE;
 using System;
 using System.ComponentModel;
@@ -8,7 +7,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Borland.Delphi;
-using Borland.Delphi.System;
+using Borland.Delphi.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
 using UDados.Units;

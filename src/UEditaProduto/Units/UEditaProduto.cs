@@ -13,6 +13,10 @@ namespace UEditaProduto.Units
     /// True while adding a product rather than editing one.
     /// </summary>
     internal static bool isAdding;
+    /// <summary>
+    /// The product key as it was when the form opened, which the delete confirmation shows. It
+    /// does not change when the user edits the code field.
+    /// </summary>
     internal static string OldProduto;
 
     private static class FormVariables

@@ -408,5 +408,71 @@ namespace UFerramentas.Units
             Result = wNum;
             return Result;
         }
+        /// <summary>
+        /// Reads the address one character at a time: a local part of atoms or quoted text
+        /// separated by periods, an '@', then subdomains of letters, digits and inner hyphens
+        /// separated by periods. The address is valid when the whole text is read and it ends
+        /// inside a subdomain.
+        /// </summary>
+        public static bool ValidEmail(string email)
+        {
+            const string atomChars = "!#$%&'*+-/=?^_`{|}~";
+            global::UFerramentas.EmailParserState State = global::UFerramentas.EmailParserState.STATE_BEGIN;
+            for(int i = 0; i < email.Length; i++)
+            {
+                char c = email[i];
+                bool atom = (c < 128) && (char.IsLetterOrDigit(c) || atomChars.IndexOf(c) >= 0);
+                bool letterOrDigit = (c < 128) && char.IsLetterOrDigit(c);
+                switch(State)
+                {
+                    case global::UFerramentas.EmailParserState.STATE_BEGIN:
+                    case global::UFerramentas.EmailParserState.STATE_LOCAL_PERIOD:
+                        if(atom)
+                            State = global::UFerramentas.EmailParserState.STATE_ATOM;
+                        else if(c == '"')
+                            State = global::UFerramentas.EmailParserState.STATE_QTEXT;
+                        else
+                            return false;
+                        break;
+                    case global::UFerramentas.EmailParserState.STATE_ATOM:
+                    case global::UFerramentas.EmailParserState.STATE_QUOTE:
+                        if(c == '.')
+                            State = global::UFerramentas.EmailParserState.STATE_LOCAL_PERIOD;
+                        else if(c == '@')
+                            State = global::UFerramentas.EmailParserState.STATE_EXPECTING_SUBDOMAIN;
+                        else if(!atom || State == global::UFerramentas.EmailParserState.STATE_QUOTE)
+                            return false;
+                        break;
+                    case global::UFerramentas.EmailParserState.STATE_QTEXT:
+                        if(c == '\\')
+                            State = global::UFerramentas.EmailParserState.STATE_QCHAR;
+                        else if(c == '"')
+                            State = global::UFerramentas.EmailParserState.STATE_QUOTE;
+                        else if(c < ' ')
+                            return false;
+                        break;
+                    case global::UFerramentas.EmailParserState.STATE_QCHAR:
+                        State = global::UFerramentas.EmailParserState.STATE_QTEXT;
+                        break;
+                    case global::UFerramentas.EmailParserState.STATE_EXPECTING_SUBDOMAIN:
+                        if(!letterOrDigit)
+                            return false;
+                        State = global::UFerramentas.EmailParserState.STATE_SUBDOMAIN;
+                        break;
+                    case global::UFerramentas.EmailParserState.STATE_SUBDOMAIN:
+                    case global::UFerramentas.EmailParserState.STATE_HYPHEN:
+                        if(letterOrDigit)
+                            State = global::UFerramentas.EmailParserState.STATE_SUBDOMAIN;
+                        else if(c == '-')
+                            State = global::UFerramentas.EmailParserState.STATE_HYPHEN;
+                        else if(c == '.' && State == global::UFerramentas.EmailParserState.STATE_SUBDOMAIN)
+                            State = global::UFerramentas.EmailParserState.STATE_EXPECTING_SUBDOMAIN;
+                        else
+                            return false;
+                        break;
+                }
+            }
+            return State == global::UFerramentas.EmailParserState.STATE_SUBDOMAIN;
+        }
     }
 }

@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace HandOrders.Tests
+{
+	/// <summary>
+	/// Runs the program's forms on one UI thread and answers its modal windows: each message box
+	/// is recorded in Messages and answered with the next DialogResult of the script (OK when
+	/// none); each modal form of the program gets the next Action of the script, or is closed.
+	/// </summary>
+	public static class Ui
+	{
+		static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
+		public static readonly List<string> Messages = new List<string>();
+		static readonly Queue<object> Script = new Queue<object>();
+		static readonly HashSet<Form> Seen = new HashSet<Form>();
+		static System.Windows.Forms.Timer Timer;
+		static Exception Failure;
+
+		static Ui()
+		{
+			Application.ThreadException += (s, e) => { if (Failure == null) Failure = e.Exception; };
+			Thread t = new Thread(() => { foreach (Action a in Work.GetConsumingEnumerable()) a(); });
+			t.IsBackground = true;
+			t.SetApartmentState(ApartmentState.STA);
+			t.Start();
+		}
+
+		public static void Run(Action body)
+		{
+			Exception error = null;
+			using (ManualResetEventSlim done = new ManualResetEventSlim())
+			{
+				Work.Add(() =>
+				{
+					try
+					{
+						if (Timer == null)
+						{
+							Timer = new System.Windows.Forms.Timer { Interval = 30 };
+							Timer.Tick += (s, e) => Tick();
+							Timer.Start();
+						}
+						Failure = null;
+						Messages.Clear();
+						Script.Clear();
+						body();
+					}
+					catch (Exception e) { error = e; }
+					finally
+					{
+						foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList())
+							f.Close();
+						Pump();
+						if (error == null)
+							error = Failure;
+						done.Set();
+					}
+				});
+				done.Wait();
+			}
+			if (error != null)
+				throw new Exception("UI test failed", error);
+		}
+
+		/// <summary>Queues answers: a DialogResult for a message box, an Action&lt;Form&gt; for a modal form.</summary>
+		public static void Answer(params object[] steps)
+		{
+			foreach (object s in steps)
+				Script.Enqueue(s);
+		}
+
+		static void Tick()
+		{
+			foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+			{
+				if (!f.Modal || Seen.Contains(f))
+					continue;
+				Seen.Add(f);
+				object step = Script.Count > 0 ? Script.Peek() : null;
+				if (f.GetType().Name == "MessageBoxForm")
+				{
+					Messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+					if (step is DialogResult)
+						Script.Dequeue();
+					f.DialogResult = step is DialogResult ? (DialogResult)step : DialogResult.OK;
+				}
+				else if (step is Action<Form>)
+				{
+					Script.Dequeue();
+					// Run from the form's message loop, not inside Tick, so that the timer can
+					// answer the message boxes that the step opens.
+					f.BeginInvoke((Action<Form>)step, f);
+				}
+				else
+					f.Close();
+			}
+		}
+
+		public static void Pump()
+		{
+			for (int i = 0; i < 5; i++)
+				Application.DoEvents();
+		}
+
+		/// <summary>Folder of the program, where its XML files live.</summary>
+		public static string DataPath
+		{
+			get { return Path.GetDirectoryName(typeof(UAbertura.Abertura).Assembly.Location); }
+		}
+
+		public static string DataFile(string name)
+		{
+			return Path.Combine(DataPath, name + ".xml");
+		}
+
+		/// <summary>Starts the program as its Main does, on empty data.</summary>
+		public static UAbertura.Abertura Start()
+		{
+			foreach (string f in Directory.GetFiles(DataPath, "*.xml").Concat(Directory.GetFiles(DataPath, "*.xsd")))
+				if (!f.EndsWith(".Tests.xml"))
+					File.Delete(f);
+			foreach (FieldInfo f in typeof(UDados.Units.UDados).GetFields(BindingFlags.Public | BindingFlags.Static))
+				if (!f.IsInitOnly && !f.FieldType.IsValueType)
+					f.SetValue(null, null);
+			Seen.Clear();
+			UAbertura.Abertura main = new UAbertura.Abertura();
+			main.Show();
+			Pump();
+			return main;
+		}
+
+		public static T Get<T>(object owner, string name)
+		{
+			for (Type t = owner.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+				if (f != null)
+					return (T)f.GetValue(owner);
+			}
+			throw new ArgumentException(name);
+		}
+
+		public static void Click(object owner, string button)
+		{
+			Get<Button>(owner, button).PerformClick();
+			Pump();
+		}
+
+		public static void Menu(object owner, string item)
+		{
+			Get<MenuItem>(owner, item).PerformClick();
+			Pump();
+		}
+
+		public static void Type(object owner, string box, string text)
+		{
+			Get<Control>(owner, box).Text = text;
+		}
+
+		public static T Open<T>() where T : Form
+		{
+			return Application.OpenForms.OfType<T>().Last();
+		}
+	}
+}
