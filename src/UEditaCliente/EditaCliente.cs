@@ -745,6 +745,7 @@ namespace UEditaCliente
 						// The row is removed from the shared table and written out at once; the
 						// form closes only after that.
 						UDados.Units.UDados.TClientes.Rows.Remove(UDados.Units.UDados.RClientes);
+						UDados.Units.UDados.RClientes = null;
 						UDados.Units.UDados.GravaClientes();
 						this.Close();
 					}
@@ -903,6 +904,7 @@ namespace UEditaCliente
 				result = false;
 			}
 			// This call also refreshes TipoDoc, which eIE_Validated reads later.
+			UEditaCliente.Units.UEditaCliente.TipoDoc = "";
 			if (result && (System.Boolean) UDados.Units.UDados.RParametros["VerificaCNPJCPF"] && !UFerramentas.Units.UFerramentas.ChecaInscricaoFederal(eCNPJ.Text, ref UEditaCliente.Units.UEditaCliente.TipoDoc))
 			{
 				System.Windows.Forms.MessageBox.Show("" + UEditaCliente.Units.UEditaCliente.TipoDoc + " inválido!", "Erro");

@@ -272,6 +272,7 @@ namespace UEditaCondicao
           if (UDados.Units.UDados.RCondicoes != null)
           {
             UDados.Units.UDados.TCondicoes.Rows.Remove(UDados.Units.UDados.RCondicoes);
+            UDados.Units.UDados.RCondicoes = null;
             UDados.Units.UDados.GravaCondicoes();
             this.Close();
           }

@@ -326,6 +326,7 @@ namespace UEditaProduto
                         // GravaProdutos. Nothing is removed unless the user answers Yes and a row
                         // is loaded.
                         UDados.Units.UDados.TProdutos.Rows.Remove(UDados.Units.UDados.RProdutos);
+                        UDados.Units.UDados.RProdutos = null;
                         UDados.Units.UDados.GravaProdutos();
                         this.Close();
                     }

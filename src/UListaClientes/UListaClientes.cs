@@ -230,7 +230,7 @@ namespace UListaClientes
 		private void bProcurar_Click(object sender, System.EventArgs e)
 		{
 			UDados.Units.UDados.fFound = false;
-			bool LocInci = false;
+			bool LocInci = true;
 			if (Borland.Delphi.Units.System.ff(Borland.Vcl.Units.SysUtils.Trim(eChave.Text), "") != 0)
 			{
 				// First tries an exact primary-key match on the typed text, treated as a client

@@ -173,7 +173,7 @@ namespace UListaCondicoes {
 		{
 			UDados.Units.UDados.fFound = false;
 			//Aciona Evento OnClick do Grid ?
-			bool Ed = false;
+			bool Ed = true;
 			if (Borland.Vcl.Units.SysUtils.Trim(eChave.Text) != "") 
 			{
 				//Verifica se é o Codigo da Condicao		
@@ -213,9 +213,10 @@ namespace UListaCondicoes {
 					UDados.Units.UDados.fFound = true;
 					try 
 					{
-						// DataView.Find searches on the view's sort key, so VCondicoes must be
-						// sorted by Condicao. Any exception here marks the search as not found.
-						gTabela.CurrentRowIndex = UDados.Units.UDados.VCondicoes.Find(((object) UDados.Units.UDados.RCondicoes["Condicao"]).ToString());
+						// DataView.Find searches on the view's sort key, so VTabela, which the grid
+						// shows, must be sorted by Condicao. Any exception here marks the search as
+						// not found.
+						gTabela.CurrentRowIndex = UDados.Units.UDados.VTabela.Find(((object) UDados.Units.UDados.RCondicoes["Condicao"]).ToString());
 						gTabela.Select(gTabela.CurrentRowIndex);
 					}
 					catch(System.Exception ex) 

@@ -135,7 +135,7 @@ namespace UTabelaPreco
 			{
 				// Tries an exact primary-key match first, then a partial description match, e.g.
 				// "ABC" becomes Descricao LIKE '%ABC%'.
-				UDados.Units.UDados.RProdutos = UDados.Units.UDados.TProdutos.Rows.Find(this.eChave.Text);
+				UDados.Units.UDados.ProcuraProduto(this.eChave.Text);
 				if (UDados.Units.UDados.RProdutos == null)
 				{
 					try
@@ -155,9 +155,9 @@ namespace UTabelaPreco
 					UDados.Units.UDados.fFound = true;
 					try
 					{
-						// The grid row is located by description in VProdutos, so any failure here
-						// reports the product as not found.
-						this.gTabela.CurrentRowIndex = UDados.Units.UDados.VProdutos.Find(UDados.Units.UDados.RProdutos["Descricao"].ToString());
+						// The grid row is located by description in VTabela, which the grid shows, so
+						// a suspended product or any failure here reports the product as not found.
+						this.gTabela.CurrentRowIndex = UDados.Units.UDados.VTabela.Find(UDados.Units.UDados.RProdutos["Descricao"].ToString());
 						this.gTabela.Select(this.gTabela.CurrentRowIndex);
 					}
 					catch (Exception)

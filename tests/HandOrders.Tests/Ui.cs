@@ -162,6 +162,42 @@ namespace HandOrders.Tests
 			Pump();
 		}
 
+		/// <summary>Clicks a row of a grid, as the user's tap does.</summary>
+		public static void ClickRow(object owner, string grid, int row)
+		{
+			DataGrid g = Get<DataGrid>(owner, grid);
+			g.CurrentRowIndex = row;
+			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g, new object[] { EventArgs.Empty });
+			Pump();
+		}
+
+		/// <summary>A modal form step that types the given box/text pairs, then clicks a button.</summary>
+		public static Action<Form> Fill(string button, params string[] boxAndText)
+		{
+			return f =>
+			{
+				for (int i = 0; i < boxAndText.Length; i += 2)
+					Type(f, boxAndText[i], boxAndText[i + 1]);
+				Click(f, button);
+				if (!f.IsDisposed && f.Visible)
+					f.Close();
+			};
+		}
+
+		/// <summary>Moves the focus from one box to another, which runs the first one's validation.</summary>
+		public static void Leave(Form form, string box, string next)
+		{
+			form.ActiveControl = Get<Control>(form, box);
+			form.ActiveControl = Get<Control>(form, next);
+			Pump();
+		}
+
+		/// <summary>Writes a data file as another copy of the program would have saved it.</summary>
+		public static void Seed(string table, string rows)
+		{
+			File.WriteAllText(DataFile(table), "<HandOrders>" + rows + "</HandOrders>");
+		}
+
 		public static void Type(object owner, string box, string text)
 		{
 			Get<Control>(owner, box).Text = text;

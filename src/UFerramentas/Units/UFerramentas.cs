@@ -203,7 +203,7 @@ namespace UFerramentas.Units
                     }
                     if(wi == 2)
                     {
-                        Result = df == v;
+                        Result = Result && df == v;
                     }
                     wi = wi + 1;
                 } while(wi != 3);
