@@ -6,13 +6,6 @@ namespace HandOrders.Tests
 {
 	public class ClientesTests
 	{
-		static DataTable Saved(string name)
-		{
-			DataSet d = new DataSet();
-			d.ReadXml(Ui.DataFile(name));
-			return d.Tables[0];
-		}
-
 		[Fact]
 		public void ClientsAreAddedEditedAndDeletedFromTheList()
 		{
@@ -46,7 +39,7 @@ namespace HandOrders.Tests
 				list.Close();
 				main.Close();
 
-				DataTable t = Saved("Clientes");
+				DataTable t = Ui.Saved("Clientes");
 				Assert.Single(t.Rows);
 				Assert.Equal("0001", t.Rows[0]["Codigo"]);
 				Assert.Equal("Bruno Silva", t.Rows[0]["Nome"]);
@@ -60,11 +53,10 @@ namespace HandOrders.Tests
 		{
 			Ui.Run(() =>
 			{
-				UAbertura.Abertura main = Ui.Start();
 				string rows = "";
 				for (int i = 1; i <= 13; i++)
 					rows += string.Format("<Clientes><Codigo>{0:0000}</Codigo><Nome>Cliente {0:00}</Nome><Situacao>Normal</Situacao></Clientes>", i);
-				Ui.Seed("Clientes", rows);
+				UAbertura.Abertura main = Ui.Start("Clientes", rows);
 				Ui.Menu(main, "MenuClientes");
 				UListaClientes.ListaClientes list = Ui.Open<UListaClientes.ListaClientes>();
 				Assert.False(Ui.Get<Button>(list, "bNOVO").Enabled);
@@ -103,7 +95,7 @@ namespace HandOrders.Tests
 				list.Close();
 				main.Close();
 
-				DataRow saved = Saved("Clientes").Select("Codigo = '0001'")[0];
+				DataRow saved = Ui.Saved("Clientes").Select("Codigo = '0001'")[0];
 				Assert.Equal("529.982.247-25", saved["CNPJ"]);
 				Assert.Equal("11-3333-4444", saved["Fone"]);
 			});

@@ -123,12 +123,17 @@ namespace HandOrders.Tests
 			return Path.Combine(DataPath, name + ".xml");
 		}
 
-		/// <summary>Starts the program as its Main does, on empty data.</summary>
-		public static UAbertura.Abertura Start()
+		/// <summary>
+		/// Starts the program as its Main does, on empty data but for the data files given as
+		/// table and rows pairs, written as another copy of the program would have saved them.
+		/// </summary>
+		public static UAbertura.Abertura Start(params string[] tableAndRows)
 		{
 			foreach (string f in Directory.GetFiles(DataPath, "*.xml").Concat(Directory.GetFiles(DataPath, "*.xsd")))
 				if (!f.EndsWith(".Tests.xml"))
 					File.Delete(f);
+			for (int i = 0; i < tableAndRows.Length; i += 2)
+				File.WriteAllText(DataFile(tableAndRows[i]), "<HandOrders>" + tableAndRows[i + 1] + "</HandOrders>");
 			foreach (FieldInfo f in typeof(UDados.Units.UDados).GetFields(BindingFlags.Public | BindingFlags.Static))
 				if (!f.IsInitOnly && !f.FieldType.IsValueType)
 					f.SetValue(null, null);
@@ -192,10 +197,18 @@ namespace HandOrders.Tests
 			Pump();
 		}
 
-		/// <summary>Writes a data file as another copy of the program would have saved it.</summary>
-		public static void Seed(string table, string rows)
+		/// <summary>The rows of a data file as the program saved it.</summary>
+		public static System.Data.DataTable Saved(string name)
 		{
-			File.WriteAllText(DataFile(table), "<HandOrders>" + rows + "</HandOrders>");
+			System.Data.DataSet d = new System.Data.DataSet();
+			d.ReadXml(DataFile(name));
+			return d.Tables[0];
+		}
+
+		/// <summary>A modal form step that reads a box and closes the form.</summary>
+		public static Action<Form> Read(string box, Action<string> seen)
+		{
+			return f => { seen(Get<Control>(f, box).Text); f.Close(); };
 		}
 
 		public static void Type(object owner, string box, string text)
