@@ -675,6 +675,7 @@ namespace UEditaItem
 					{
 						bool Result = true;
 						// TOTAL DIGITADO DO PRODUTO - RECALCULA PREÇO CAIXA E UNIDADE SEGUNDO PREÇO BASE E DESCONTO
+						AtualizaPrecos();
 						CalculaItem();
 						// VALIDA PRODUTO A SER VENDIDO
 						if (Result && Borland.Delphi.Units.System.ff(UDados.Units.UDados.PegaProduto(eProduto.Text), "") == 0)
@@ -716,7 +717,7 @@ namespace UEditaItem
 						}
 						// SE BÔNUS NÃO AUTORIZADO ZERA QUANTIDADE DIGITADA:
 						if (Result && (! ((bool) UDados.Units.UDados.RParametros["BonusUnidades"])))
-							eBonus.Text = "";
+							eBonus.Text = "0";
 						// VALIDA A QUANTIDADE DIGITADA DO PRODUTO:
 						if (Result)
 						{

@@ -649,11 +649,11 @@ namespace UEditaPedido {
 						UDados.Units.UDados.PedidoEU}), "Confirmação", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2);
 			if (UDados.Units.UDados.Resposta == System.Windows.Forms.DialogResult.Yes) {
 				// ProximoPedido is expected to set NewId. The source row and its number are
-				// captured before RPedidos is replaced by the new row.
-				UDados.Units.UDados.ProximoPedido();
-
+				// captured before ProximoPedido moves RPedidos to the last row.
 				DataRow tmpLocal15 = UDados.Units.UDados.RPedidos;
 				string tmpLocal16 = UDados.Units.UDados.PedidoEU;
+
+				UDados.Units.UDados.ProximoPedido();
 
 				DataRow[] tmpLocal17 = UDados.Units.UDados.ItensPedido.ChildTable.Select("Pedido = " + SysUtils.QuotedStr(tmpLocal16, '\'') + "");
 				UDados.Units.UDados.RPedidos = UDados.Units.UDados.TPedidos.NewRow();

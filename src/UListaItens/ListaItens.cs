@@ -116,7 +116,7 @@ namespace UListaItens {
 		/// ProdutoEU before the dialog opens, so the dialog edits that item.
 		/// </summary>
 		private void DataGrid1_Click(System.Object sender, System.EventArgs e) {
-			if (UDados.Units.UDados.TTabela.Rows.Count != 0) {
+			if (UDados.Units.UDados.VTabela.Count != 0) {
 				gTabela.Select(gTabela.CurrentRowIndex);
 				UDados.Units.UDados.RItens = UDados.Units.UDados.VItens[gTabela.CurrentRowIndex].Row;
 				if (UDados.Units.UDados.RItens != null) {
@@ -163,7 +163,7 @@ namespace UListaItens {
 			UDados.Units.UDados.fFound = false;
 			editar = false;
 			if (Borland.Delphi.Units.System.ff(SysUtils.Trim(eChave.Text), "") != 0) {
-				UDados.Units.UDados.RItens = UDados.Units.UDados.TItens.Rows.Find(eChave.Text);
+				UDados.Units.UDados.RItens = UDados.Units.UDados.TItens.Rows.Find(new object[] {UDados.Units.UDados.PedidoEU, eChave.Text});
 				if (UDados.Units.UDados.RItens == null) {
 					try {
 						// The wildcards go around the text before quoting, so the LIKE filter
@@ -171,9 +171,9 @@ namespace UListaItens {
 						string chave = "%" + eChave.Text + "%";
 						string chaveQuoted = SysUtils.QuotedStr(chave, '\'');
 						var linhas = UDados.Units.UDados.TItens.Select("Descricao LIKE " + chaveQuoted + "");
-						// An empty result makes linhas[0] throw; the catch swallows it and RItens
-						// stays null, which reports "not found" below.
-						UDados.Units.UDados.RItens = linhas[0];
+						// Only this order's items count; with none RItens stays null, which reports
+						// "not found" below.
+						UDados.Units.UDados.RItens = System.Array.Find(linhas, r => r["Pedido"].ToString() == UDados.Units.UDados.PedidoEU);
 						editar = false;
 					} catch (System.Exception ex) {
 						var E = (ex is RuntimeWrappedException) ? (Exception)((RuntimeWrappedException)ex).WrappedException : ex;
@@ -188,7 +188,7 @@ namespace UListaItens {
 						// stay in that order for Find to locate the row.
 						Vitens[0] = UDados.Units.UDados.RItens["Pedido"].ToString();
 						Vitens[1] = UDados.Units.UDados.RItens["Produto"].ToString();
-						gTabela.CurrentRowIndex = UDados.Units.UDados.VItens.Find((object)Vitens);
+						gTabela.CurrentRowIndex = UDados.Units.UDados.VItens.Find(Vitens);
 						gTabela.Select(gTabela.CurrentRowIndex);
 					} catch (System.Exception ex) {
 						var E = (ex is RuntimeWrappedException) ? (Exception)((RuntimeWrappedException)ex).WrappedException : ex;

@@ -139,7 +139,7 @@ namespace UListaPedidos
 			UEditaPedido.EditaPedido f;
 			
 			// With an empty table there is no row to open, so the click does nothing.
-			if (UDados.Units.UDados.TTabela.Rows.Count != 0)
+			if (UDados.Units.UDados.VTabela.Count != 0)
 			{
 				this.gTabela.Select(this.gTabela.CurrentRowIndex);
 				// The row is taken from the view at the grid's current index, so the grid and the
@@ -209,9 +209,9 @@ namespace UListaPedidos
 				{
 					UDados.Units.UDados.fFound = true;
 					try {
-						// Positions the grid by customer name in the view; if that lookup fails
-						// the record counts as not found.
-						this.gTabela.CurrentRowIndex = UDados.Units.UDados.VPedidos.Find(((object) UDados.Units.UDados.RPedidos["Nome"]).ToString());
+						// Positions the grid by number in the view, which is sorted by number; if
+						// that lookup fails the record counts as not found.
+						this.gTabela.CurrentRowIndex = UDados.Units.UDados.VPedidos.Find(((object) UDados.Units.UDados.RPedidos["Numero"]).ToString());
 						this.gTabela.Select(this.gTabela.CurrentRowIndex);
 					} catch (Exception ex) {
 						object ObjectException;

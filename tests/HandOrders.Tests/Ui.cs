@@ -99,7 +99,13 @@ namespace HandOrders.Tests
 					Script.Dequeue();
 					// Run from the form's message loop, not inside Tick, so that the timer can
 					// answer the message boxes that the step opens.
-					f.BeginInvoke((Action<Form>)step, f);
+					// A step that fails closes its form, so that the test ends and reports it.
+					Action<Form> act = (Action<Form>)step;
+					f.BeginInvoke(new Action(() =>
+					{
+						try { act(f); }
+						catch (Exception e) { if (Failure == null) Failure = e; f.Close(); }
+					}));
 				}
 				else
 					f.Close();
