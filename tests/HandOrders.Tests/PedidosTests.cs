@@ -24,6 +24,10 @@ namespace HandOrders.Tests
 			return "<Itens><Pedido>" + pedido + "</Pedido><Produto>" + produto + "</Produto><Descricao>" + descricao + "</Descricao><PrecoBase>55</PrecoBase><Desconto>0</Desconto><PrecoCaixa>55</PrecoCaixa><PrecoUnitario>5.5</PrecoUnitario><Caixas>" + caixas + "</Caixas><Unidades>" + unidades + "</Unidades><Total>" + total + "</Total><Bonus>0</Bonus></Itens>";
 		}
 
+		/// <summary>Ana's order of November with two items and Bruno's of December with one.</summary>
+		static readonly string DoisPedidos = Pedido("000001", "2026-11-10", "0001", "Ana Lima", "143") + Pedido("000002", "2026-12-02", "0002", "Bruno Souza", "55")
+			+ Item("000001", "0001", "Café", 2, 3, "126.5") + Item("000001", "0002", "Açúcar", 1, 0, "16.5") + Item("000002", "0001", "Café", 1, 0, "55");
+
 		static decimal Number(DataRow row, string column)
 		{
 			return decimal.Parse((string)row[column], CultureInfo.InvariantCulture);
@@ -233,9 +237,7 @@ namespace HandOrders.Tests
 		{
 			Ui.Run(() =>
 			{
-				string pedidos = Pedido("000001", "2026-12-01", "0001", "Ana Lima", "143") + Pedido("000002", "2026-12-02", "0002", "Bruno Souza", "55")
-					+ Item("000001", "0001", "Café", 2, 3, "126.5") + Item("000001", "0002", "Açúcar", 1, 0, "16.5") + Item("000002", "0001", "Café", 1, 0, "55");
-				UAbertura.Abertura main = Ui.Start("Clientes", Clientes, "Condicoes", Condicoes, "Produtos", Produtos, "Pedidos", pedidos);
+				UAbertura.Abertura main = Ui.Start("Clientes", Clientes, "Condicoes", Condicoes, "Produtos", Produtos, "Pedidos", DoisPedidos);
 				Ui.Menu(main, "MenuPedidos");
 				UListaPedidos.ListaPedidos list = Ui.Open<UListaPedidos.ListaPedidos>();
 				Ui.Answer(new Action<Form>(f => Ui.Menu(f, "MenuDuplicar")), DialogResult.Yes);
@@ -277,9 +279,7 @@ namespace HandOrders.Tests
 		{
 			Ui.Run(() =>
 			{
-				string pedidos = Pedido("000001", "2026-11-10", "0001", "Ana Lima", "143") + Pedido("000002", "2026-12-02", "0002", "Bruno Souza", "55")
-					+ Item("000001", "0001", "Café", 2, 3, "126.5") + Item("000001", "0002", "Açúcar", 1, 0, "16.5") + Item("000002", "0001", "Café", 1, 0, "55");
-				UAbertura.Abertura main = Ui.Start("Clientes", Clientes, "Condicoes", Condicoes, "Produtos", Produtos, "Pedidos", pedidos);
+				UAbertura.Abertura main = Ui.Start("Clientes", Clientes, "Condicoes", Condicoes, "Produtos", Produtos, "Pedidos", DoisPedidos);
 				Ui.Menu(main, "MenuResumo");
 				UResumo.Resumo summary = Ui.Open<UResumo.Resumo>();
 				Assert.StartsWith("Pedidos: 2;", Ui.Get<Label>(summary, "txtPedidos").Text);

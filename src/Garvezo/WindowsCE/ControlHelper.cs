@@ -35,6 +35,7 @@ namespace Garvezo.WindowsCE
 		}
 	}
 
+#pragma warning disable 618 // AutoScaleBaseSize is what the handheld's forms use.
 	/// <summary>
 	/// Reads and writes the scaling base size of the Form base class, under the forms' own
 	/// AutoScaleBaseSize property.
@@ -48,7 +49,6 @@ namespace Garvezo.WindowsCE
 		[System.Runtime.CompilerServices.SpecialName]
 		public static System.Drawing.Size get_AutoScaleBaseSize(Form Self)
 		{
-#pragma warning disable 618
 			return Self.AutoScaleBaseSize;
 		}
 
@@ -56,9 +56,9 @@ namespace Garvezo.WindowsCE
 		public static void set_AutoScaleBaseSize(Form Self, [System.Runtime.InteropServices.In] System.Drawing.Size Value)
 		{
 			Self.AutoScaleBaseSize = Value;
-#pragma warning restore 618
 		}
 	}
+#pragma warning restore 618
 
 	/// <summary>
 	/// Adds range support to the item collection of a menu.
