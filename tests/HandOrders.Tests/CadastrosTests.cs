@@ -46,7 +46,7 @@ namespace HandOrders.Tests
 				list.Close();
 				main.Close();
 
-				DataTable t = Ui.Saved("Produtos");
+				DataTable t = Ui.Saved("Produtos").Tables[0];
 				Assert.Single(t.Rows);
 				Assert.Equal("0001", t.Rows[0]["Codigo"]);
 				Assert.Equal(30m, decimal.Parse((string)t.Rows[0]["PrecoCaixa"]));
@@ -115,7 +115,7 @@ namespace HandOrders.Tests
 				for (int i = 3; i <= 15; i++)
 					rows += Condicao(i.ToString("00"), "Prazo " + i.ToString("00"), "1");
 				main.Close();
-				Assert.Equal("1.1", Ui.Saved("Condicoes").Select("Codigo = '01'")[0]["Taxa"]);
+				Assert.Equal("1.1", Ui.Saved("Condicoes").Tables[0].Select("Codigo = '01'")[0]["Taxa"]);
 				main = Ui.Start("Condicoes", Condicao("01", "30 dias", "1.1") + rows);
 				Ui.Menu(main, "MenuCondicoes");
 				list = Ui.Open<UListaCondicoes.ListaCondicoes>();

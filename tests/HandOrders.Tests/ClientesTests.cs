@@ -33,13 +33,13 @@ namespace HandOrders.Tests
 				Ui.ClickRow(list, "DataGrid1", 0);
 				Assert.Equal("Excluir o cliente [0002]?", Ui.Messages[1]);
 				string opened = null;
-				Ui.Answer(new System.Action<Form>(f => { opened = Ui.Get<TextBox>(f, "eNome").Text; f.Close(); }));
+				Ui.Answer(Ui.Read("eNome", t => opened = t));
 				Ui.ClickRow(list, "DataGrid1", 0);
 				Assert.Equal("Bruno Silva", opened);
 				list.Close();
 				main.Close();
 
-				DataTable t = Ui.Saved("Clientes");
+				DataTable t = Ui.Saved("Clientes").Tables[0];
 				Assert.Single(t.Rows);
 				Assert.Equal("0001", t.Rows[0]["Codigo"]);
 				Assert.Equal("Bruno Silva", t.Rows[0]["Nome"]);
@@ -64,7 +64,7 @@ namespace HandOrders.Tests
 
 				// An exact code opens the client; part of a name only moves the grid to it.
 				string opened = null;
-				Ui.Answer(new System.Action<Form>(f => { opened = Ui.Get<TextBox>(f, "eNome").Text; f.Close(); }));
+				Ui.Answer(Ui.Read("eNome", t => opened = t));
 				Ui.Type(list, "eChave", "0007");
 				Ui.Click(list, "bProcurar");
 				Assert.Equal("Cliente 07", opened);
@@ -95,7 +95,7 @@ namespace HandOrders.Tests
 				list.Close();
 				main.Close();
 
-				DataRow saved = Ui.Saved("Clientes").Select("Codigo = '0001'")[0];
+				DataRow saved = Ui.Saved("Clientes").Tables[0].Select("Codigo = '0001'")[0];
 				Assert.Equal("529.982.247-25", saved["CNPJ"]);
 				Assert.Equal("11-3333-4444", saved["Fone"]);
 			});

@@ -38,13 +38,6 @@ namespace HandOrders.Tests
 			return data.Tables[table].Select(filter)[0];
 		}
 
-		static DataSet Saved(string name)
-		{
-			DataSet d = new DataSet();
-			d.ReadXml(Ui.DataFile(name));
-			return d;
-		}
-
 		[Fact]
 		public void AnOrderIsEnteredWithItemsFinishedAndExported()
 		{
@@ -93,7 +86,7 @@ namespace HandOrders.Tests
 				list.Close();
 				main.Close();
 
-				DataSet saved = Saved("Pedidos");
+				DataSet saved = Ui.Saved("Pedidos");
 				DataRow order = Row(saved, "Pedidos", "Numero = '000001'");
 				Assert.Equal("Ana Lima", order["Nome"]);
 				Assert.Equal("30 dias", order["Descricao"]);
@@ -106,11 +99,11 @@ namespace HandOrders.Tests
 				Assert.Equal(5.5m, Number(cafe, "PrecoUnitario"));
 				Assert.Equal(126.5m, Number(cafe, "Total"));
 				Assert.Equal(88m, Number(Row(saved, "Itens", "Produto = '0002'"), "Total"));
-				DataSet stock = Saved("Produtos");
+				DataSet stock = Ui.Saved("Produtos");
 				Assert.Equal("18", Row(stock, "Produtos", "Codigo = '0001'")["EstoqueCaixas"]);
 				Assert.Equal("2", Row(stock, "Produtos", "Codigo = '0001'")["EstoqueUnidades"]);
 				Assert.Equal("6", Row(stock, "Produtos", "Codigo = '0002'")["EstoqueCaixas"]);
-				DataSet export = Saved("000001");
+				DataSet export = Ui.Saved("000001");
 				Assert.Equal(2, export.Tables["Itens"].Rows.Count);
 				Assert.Equal(193.05m, Number(export.Tables["Pedido"].Rows[0], "TotalLiquido"));
 			});
@@ -151,7 +144,7 @@ namespace HandOrders.Tests
 				list.Close();
 				main.Close();
 
-				DataSet saved = Saved("Pedidos");
+				DataSet saved = Ui.Saved("Pedidos");
 				DataRow item = Row(saved, "Itens", "Pedido = '000001'");
 				Assert.Equal(10m, Number(item, "Desconto"));
 				Assert.Equal(55m, Number(item, "PrecoBase"));
@@ -259,14 +252,14 @@ namespace HandOrders.Tests
 				clients.Close();
 				main.Close();
 
-				DataSet saved = Saved("Pedidos");
+				DataSet saved = Ui.Saved("Pedidos");
 				Assert.Equal(2, saved.Tables["Pedidos"].Rows.Count);
 				DataRow copy = Row(saved, "Pedidos", "Numero = '000003'");
 				Assert.Equal("0001", copy["Cliente"]);
 				Assert.Equal(143m, Number(copy, "TotalBruto"));
 				Assert.Equal(2, saved.Tables["Itens"].Select("Pedido = '000003'").Length);
 				Assert.Empty(saved.Tables["Itens"].Select("Pedido = '000002'"));
-				DataSet stock = Saved("Produtos");
+				DataSet stock = Ui.Saved("Produtos");
 				// Café: 20 - 2 (copy) + 1 (returned); units 5 - 3; Açúcar: 10 - 1.
 				Assert.Equal("19", Row(stock, "Produtos", "Codigo = '0001'")["EstoqueCaixas"]);
 				Assert.Equal("2", Row(stock, "Produtos", "Codigo = '0001'")["EstoqueUnidades"]);

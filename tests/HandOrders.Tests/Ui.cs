@@ -136,8 +136,7 @@ namespace HandOrders.Tests
 		public static UAbertura.Abertura Start(params string[] tableAndRows)
 		{
 			foreach (string f in Directory.GetFiles(DataPath, "*.xml").Concat(Directory.GetFiles(DataPath, "*.xsd")))
-				if (!f.EndsWith(".Tests.xml"))
-					File.Delete(f);
+				File.Delete(f);
 			for (int i = 0; i < tableAndRows.Length; i += 2)
 				File.WriteAllText(DataFile(tableAndRows[i]), "<HandOrders>" + tableAndRows[i + 1] + "</HandOrders>");
 			foreach (FieldInfo f in typeof(UDados.Units.UDados).GetFields(BindingFlags.Public | BindingFlags.Static))
@@ -203,12 +202,12 @@ namespace HandOrders.Tests
 			Pump();
 		}
 
-		/// <summary>The rows of a data file as the program saved it.</summary>
-		public static System.Data.DataTable Saved(string name)
+		/// <summary>A data file as the program saved it.</summary>
+		public static System.Data.DataSet Saved(string name)
 		{
 			System.Data.DataSet d = new System.Data.DataSet();
 			d.ReadXml(DataFile(name));
-			return d.Tables[0];
+			return d;
 		}
 
 		/// <summary>A modal form step that reads a box and closes the form.</summary>
