@@ -156,9 +156,15 @@ namespace UTabelaPreco
 					try
 					{
 						// The grid row is located by description in VTabela, which the grid shows, so
-						// a suspended product or any failure here reports the product as not found.
-						this.gTabela.CurrentRowIndex = UDados.Units.UDados.VTabela.Find(UDados.Units.UDados.RProdutos["Descricao"].ToString());
-						this.gTabela.Select(this.gTabela.CurrentRowIndex);
+						// a suspended product, which Find leaves at -1, or any failure here reports the
+						// product as not found.
+						int row = UDados.Units.UDados.VTabela.Find(UDados.Units.UDados.RProdutos["Descricao"].ToString());
+						UDados.Units.UDados.fFound = row >= 0;
+						if (UDados.Units.UDados.fFound)
+						{
+							this.gTabela.CurrentRowIndex = row;
+							this.gTabela.Select(this.gTabela.CurrentRowIndex);
+						}
 					}
 					catch (Exception)
 					{

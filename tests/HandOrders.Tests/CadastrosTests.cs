@@ -1,4 +1,6 @@
 using System.Data;
+using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -132,27 +134,41 @@ namespace HandOrders.Tests
 		[Fact]
 		public void PriceTableUsesTheChosenRateAndSearchesTheShownRows()
 		{
-			Ui.Run(() =>
+			// Run as the program's users run it, under a Brazilian locale, where the rate reads 1,5.
+			CultureInfo culture = null;
+			try
 			{
-				UAbertura.Abertura main = Ui.Start("Condicoes", Condicao("01", "30 dias", "1.5") + Condicao("02", "À vista", "1"),
-					"Produtos", Produto("0001", "Arroz", "10", "Suspenso") + Produto("0002", "Feijão", "20", "Liberado") + Produto("0003", "Milho", "4", "Liberado"));
-				Ui.Menu(main, "MenuPrecos");
-				UTabelaPreco.TabelaPreco table = Ui.Open<UTabelaPreco.TabelaPreco>();
-				DataGrid grid = Ui.Get<DataGrid>(table, "gTabela");
-				Assert.Equal(2, UDados.Units.UDados.VTabela.Count);
-				Assert.Equal(30m, UDados.Units.UDados.VTabela[0]["Preco"]);
-				Assert.Equal((30.0).ToString("C2"), grid[0, 1]);
-				Ui.Get<ComboBox>(table, "eCondicao").SelectedIndex = 1;
-				Ui.Pump();
-				Assert.Equal(20m, UDados.Units.UDados.VTabela[0]["Preco"]);
+				Ui.Run(() =>
+				{
+					culture = Thread.CurrentThread.CurrentCulture;
+					Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+					UAbertura.Abertura main = Ui.Start("Condicoes", Condicao("01", "30 dias", "1.5") + Condicao("02", "À vista", "1"),
+						"Produtos", Produto("0001", "Arroz", "10", "Suspenso") + Produto("0002", "Feijão", "20", "Liberado") + Produto("0003", "Milho", "4", "Liberado"));
+					Ui.Menu(main, "MenuPrecos");
+					UTabelaPreco.TabelaPreco table = Ui.Open<UTabelaPreco.TabelaPreco>();
+					DataGrid grid = Ui.Get<DataGrid>(table, "gTabela");
+					Assert.Equal(2, UDados.Units.UDados.VTabela.Count);
+					Assert.Equal(30m, UDados.Units.UDados.VTabela[0]["Preco"]);
+					Assert.Equal((30.0).ToString("C2"), grid[0, 1]);
+					Ui.Get<ComboBox>(table, "eCondicao").SelectedIndex = 1;
+					Ui.Pump();
+					Assert.Equal(20m, UDados.Units.UDados.VTabela[0]["Preco"]);
 
-				Ui.Type(table, "eChave", "Milho");
-				Ui.Click(table, "bProcurar");
-				Assert.Equal(1, grid.CurrentRowIndex);
-				Ui.Type(table, "eChave", "xyz");
-				Ui.Click(table, "bProcurar");
-				Assert.Equal(new[] { "Registro [xyz] não encontrado!" }, Ui.Messages);
-			});
+					Ui.Type(table, "eChave", "Milho");
+					Ui.Click(table, "bProcurar");
+					Assert.Equal(1, grid.CurrentRowIndex);
+					Ui.Type(table, "eChave", "xyz");
+					Ui.Click(table, "bProcurar");
+					Ui.Type(table, "eChave", "Arroz");
+					Ui.Click(table, "bProcurar");
+					Assert.Equal(new[] { "Registro [xyz] não encontrado!", "Registro [Arroz] não encontrado!" }, Ui.Messages);
+					Assert.Equal(1, grid.CurrentRowIndex);
+				});
+			}
+			finally
+			{
+				Ui.Run(() => Thread.CurrentThread.CurrentCulture = culture);
+			}
 		}
 	}
 }

@@ -1792,11 +1792,10 @@ namespace UDados.Units
 				TTabela.Columns.Add("EstoqueUnidades", typeof(System.Int32));
 				TTabela.Columns.Add("Preco", typeof(System.Decimal));
 				TTabela.Columns["Preco"].DefaultValue = 0;
-				// The Preco expression embeds TaxaEU as text. FloatToStrF follows the locale, so a
-				// comma decimal separator would break the expression. TaxaEU must be set before
-				// the call.
+				// The Preco expression embeds TaxaEU as text, written with the '.' decimal separator
+				// that an expression takes under every locale. TaxaEU must be set before the call.
 				double theTaxa = TaxaEU;
-				System.String theTaxaF = SysUtils.FloatToStrF(theTaxa, TFloatFormat.ffGeneral, 15, 0);
+				System.String theTaxaF = theTaxa.ToString("G15", CultureInfo.InvariantCulture);
 				TTabela.Columns["Preco"].Expression = "PrecoCaixa*" + theTaxaF + "";
 				TTabela.Columns.Add("PrecoFmt", typeof(System.String));
 				if (AProdutos == false)
