@@ -268,17 +268,21 @@ namespace UListaClientes
 					try
 					{
 						// The grid row is located by searching the view for the name, so the view
-						// must be sorted by Nome for Find to work.
-						DataGrid1.CurrentRowIndex = UDados.Units.UDados.VClientes.Find(UDados.Units.UDados.RClientes["Nome"].ToString());
-						DataGrid1.Select(DataGrid1.CurrentRowIndex);
+						// must be sorted by Nome for Find to work. A client the view hides, which
+						// Find leaves at -1, is reported as not found.
+						int row = UDados.Units.UDados.VClientes.Find(UDados.Units.UDados.RClientes["Nome"].ToString());
+						UDados.Units.UDados.fFound = row >= 0;
+						if (UDados.Units.UDados.fFound)
+						{
+							DataGrid1.CurrentRowIndex = row;
+							DataGrid1.Select(DataGrid1.CurrentRowIndex);
+						}
 					}
 					catch (System.Exception err)
 					{
 						object E = err is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)err).WrappedException : err;
 						Borland.Delphi.Units.System.ev = E;
 						Borland.Delphi.Units.System.ev = null;
-						// A record found in the table but not in the view is reported as not
-						// found.
 						UDados.Units.UDados.fFound = false;
 					}
 				}

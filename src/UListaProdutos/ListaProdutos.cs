@@ -350,11 +350,15 @@ namespace UListaProdutos
 
 					try
 					{
-						// Locates the row in the view by its description. If the row is missing,
-						// the failed assignment lands in the catch and the search counts as not
-						// found.
-						this.DataGrid1.CurrentRowIndex = UDados.Units.UDados.VProdutos.Find(UDados.Units.UDados.RProdutos["Descricao"].ToString());
-						this.DataGrid1.Select(this.DataGrid1.CurrentRowIndex);
+						// Locates the row in the view by its description. A product the view hides,
+						// which Find leaves at -1, or any failure here counts as not found.
+						int row = UDados.Units.UDados.VProdutos.Find(UDados.Units.UDados.RProdutos["Descricao"].ToString());
+						UDados.Units.UDados.fFound = row >= 0;
+						if (UDados.Units.UDados.fFound)
+						{
+							this.DataGrid1.CurrentRowIndex = row;
+							this.DataGrid1.Select(this.DataGrid1.CurrentRowIndex);
+						}
 					}
 					catch (System.Exception ev)
 					{

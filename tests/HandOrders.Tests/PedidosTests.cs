@@ -226,6 +226,70 @@ namespace HandOrders.Tests
 		}
 
 		[Fact]
+		public void HiddenClientsAndProductsAreNotPickedWhileOrdering()
+		{
+			Ui.Run(() =>
+			{
+				string clientes = "", produtos = "";
+				for (int i = 1; i <= 14; i++)
+				{
+					clientes += string.Format("<Clientes><Codigo>{0:0000}</Codigo><Nome>{1}</Nome><Situacao>{2}</Situacao></Clientes>", i, i == 5 ? "Empório Sul" : "Cliente " + i.ToString("00"), i == 5 ? "Inativo" : "Normal");
+					produtos += string.Format("<Produtos><Codigo>{0:0000}</Codigo><Descricao>{1}</Descricao><QuantidadeCaixa>10</QuantidadeCaixa><Fraciona>false</Fraciona><PrecoCaixa>50</PrecoCaixa><Situacao>{2}</Situacao><EstoqueCaixas>20</EstoqueCaixas></Produtos>", i, i == 8 ? "Sabão" : "Produto " + i.ToString("00"), i == 8 ? "Suspenso" : "Liberado");
+				}
+				UAbertura.Abertura main = Ui.Start("Clientes", clientes, "Condicoes", Condicoes, "Produtos", produtos, "Pedidos", Pedido("000001", "2026-12-01", "0001", "Cliente 01", "0"));
+				Ui.Menu(main, "MenuPedidos");
+				UListaPedidos.ListaPedidos list = Ui.Open<UListaPedidos.ListaPedidos>();
+				string cliente = null, produto = null;
+				bool clientPickerOpen = false, productPickerOpen = false;
+				Ui.Answer(
+					new Action<Form>(f =>
+					{
+						Ui.Type(f, "eCliente", "");
+						Ui.Click(f, "bCliente");
+						cliente = Ui.Get<TextBox>(f, "eCliente").Text;
+						Ui.Click(f, "bITENS");
+						f.Close();
+					}),
+					new Action<Form>(f =>
+					{
+						Ui.Type(f, "eChave", "0005");
+						Ui.Click(f, "bProcurar");
+						Ui.Type(f, "eChave", "Empório");
+						Ui.Click(f, "bProcurar");
+						clientPickerOpen = f.Visible;
+						Ui.Type(f, "eChave", "0003");
+						Ui.Click(f, "bProcurar");
+					}),
+					new Action<Form>(f =>
+					{
+						Ui.Click(f, "bNOVO");
+						f.Close();
+					}),
+					new Action<Form>(f =>
+					{
+						Ui.Type(f, "eProduto", "");
+						Ui.Click(f, "bProduto");
+						produto = Ui.Get<TextBox>(f, "eProduto").Text;
+						f.Close();
+					}),
+					new Action<Form>(f =>
+					{
+						Ui.Type(f, "eChave", "0008");
+						Ui.Click(f, "bProcurar");
+						productPickerOpen = f.Visible;
+						Ui.Type(f, "eChave", "0003");
+						Ui.Click(f, "bProcurar");
+					}));
+				Ui.ClickRow(list, "gTabela", 0);
+				Assert.Equal(new[] { "Registro [0005] não encontrado!", "Registro [Empório] não encontrado!", "Registro [0008] não encontrado!" }, Ui.Messages.GetRange(0, 3));
+				Assert.True(clientPickerOpen);
+				Assert.True(productPickerOpen);
+				Assert.Equal("0003", cliente);
+				Assert.Equal("0003", produto);
+			});
+		}
+
+		[Fact]
 		public void OrdersAreDuplicatedAndDeletedWithStockReturned()
 		{
 			Ui.Run(() =>
