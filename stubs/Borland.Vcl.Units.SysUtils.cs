@@ -48,6 +48,10 @@ namespace Borland.Vcl.Units
 					throw new EConvertError("Format '" + AFormat + "' invalid or incompatible with argument");
 				char Kind = char.ToLowerInvariant(AFormat[i++]);
 				object Value = Args[Arg++];
+				// As in Delphi, %d takes only an integer and %g, %f and %m only a floating-point value.
+				bool Whole = Value is int || Value is long;
+				if (Kind != 's' && Whole != (Kind == 'd'))
+					throw new EConvertError("Format '" + AFormat + "' invalid or incompatible with argument");
 				switch (Kind)
 				{
 					case 's':

@@ -722,10 +722,15 @@ namespace UEditaCliente
 				catch (System.Exception E)
 				{
 					Borland.Delphi.Units.System.ev = E;
-					// Every exception from building, adding or saving the row ends here and shows
-					// the duplicate-code message; ev holds the exception only while the message is
-					// open.
-					System.Windows.Forms.MessageBox.Show(Borland.Vcl.Units.SysUtils.Format("Código [%s] já cadastrado!", new System.Object[] {eCodigo.Text}), "Erro");
+					// A new row that joined the table before the failure is taken out again, so a
+					// retry adds only one. A duplicate code is reported as such and any other
+					// failure with its own message; ev holds the exception only while the message
+					// is open.
+					if (UEditaCliente.Units.UEditaCliente.isAdding && UDados.Units.UDados.RClientes.RowState == System.Data.DataRowState.Added)
+					{
+						UDados.Units.UDados.TClientes.Rows.Remove(UDados.Units.UDados.RClientes);
+					}
+					System.Windows.Forms.MessageBox.Show(E is System.Data.ConstraintException ? Borland.Vcl.Units.SysUtils.Format("Código [%s] já cadastrado!", new System.Object[] {eCodigo.Text}) : E.Message, "Erro");
 					Borland.Delphi.Units.System.ev = null;
 				}
 			}

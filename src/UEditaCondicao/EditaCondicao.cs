@@ -246,14 +246,20 @@ namespace UEditaCondicao
               UDados.Units.UDados.TCondicoes.Rows.Add(UDados.Units.UDados.RCondicoes);
             }
           }
-          // Any exception from the assignments or from GravaCondicoes is reported as a duplicate
-          // code, and the form stays open so the user can change the code.
+          // A duplicate code is reported as such and any other failure with its own message; the
+          // form stays open so the user can change the code.
           UDados.Units.UDados.GravaCondicoes();
           this.Close();
         }
-        catch (System.Exception)
+        catch (System.Exception E)
         {
-          System.Windows.Forms.MessageBox.Show(Borland.Vcl.Units.SysUtils.Format("Código [%s] já cadastrado!", new object[] { this.eCodigo.Text }), "Erro");
+          // A new row that joined the table before the failure is taken out again, so a retry
+          // adds only one.
+          if (UEditaCondicao.Units.UEditaCondicao.isAdding == true && UDados.Units.UDados.RCondicoes.RowState == System.Data.DataRowState.Added)
+          {
+            UDados.Units.UDados.TCondicoes.Rows.Remove(UDados.Units.UDados.RCondicoes);
+          }
+          System.Windows.Forms.MessageBox.Show(E is System.Data.ConstraintException ? Borland.Vcl.Units.SysUtils.Format("Código [%s] já cadastrado!", new object[] { this.eCodigo.Text }) : E.Message, "Erro");
         }
       }
     }

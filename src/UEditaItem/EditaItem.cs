@@ -434,12 +434,17 @@ namespace UEditaItem
 
 								Close();
 							}
-							catch (System.Exception)
+							catch (System.Exception E)
 							{
-								// Any exception raised while saving, stock updates included, ends
-								// up in this one message about a duplicate product. The form then
-								// stays open.
-								MessageBox.Show(Borland.Vcl.Units.SysUtils.Format("Produto [%s] já cadastrado!", new object[] {eProduto.Text}), "Erro");
+								// A new row that joined the table before the failure is taken out
+								// again; an edited item takes back out of stock what was returned
+								// above. A duplicate product is reported as such and any other
+								// failure with its own message. The form then stays open.
+								if (UEditaItem.Units.UEditaItem.isAdding && UDados.Units.UDados.RItens.RowState == System.Data.DataRowState.Added)
+									UDados.Units.UDados.TItens.Rows.Remove(UDados.Units.UDados.RItens);
+								else if (! UEditaItem.Units.UEditaItem.isAdding)
+									UDados.Units.UDados.AtualizaEstoque("S");
+								MessageBox.Show(E is System.Data.ConstraintException ? Borland.Vcl.Units.SysUtils.Format("Produto [%s] já cadastrado!", new object[] {eProduto.Text}) : E.Message, "Erro");
 							}
 						}
 					}
@@ -591,6 +596,7 @@ namespace UEditaItem
 						{
 							MessageBox.Show("Desconto inválido!", "Erro");
 						}
+						AtualizaPrecos();
 						CalculaItem();
 					}
 

@@ -303,11 +303,14 @@ namespace UEditaProduto
                         UDados.Units.UDados.GravaProdutos();
                         this.Close();
                     }
-                    catch (System.Exception)
+                    catch (System.Exception E)
                     {
-                        // Every exception thrown by the row writes, Rows.Add or GravaProdutos ends
-                        // here and shows the same duplicate-code message.
-                        MessageBox.Show(SysUtils.Format("Código [%s] já cadastrado!", new object[] { eCodigo.Text }), "Erro");
+                        // A new row that joined the table before the failure is taken out again,
+                        // so a retry adds only one. A duplicate code is reported as such and any
+                        // other failure with its own message.
+                        if (UEditaProduto.Units.UEditaProduto.isAdding && UDados.Units.UDados.RProdutos.RowState == System.Data.DataRowState.Added)
+                            UDados.Units.UDados.TProdutos.Rows.Remove(UDados.Units.UDados.RProdutos);
+                        MessageBox.Show(E is System.Data.ConstraintException ? SysUtils.Format("Código [%s] já cadastrado!", new object[] { eCodigo.Text }) : E.Message, "Erro");
                     }
                 }
             }
@@ -364,7 +367,10 @@ namespace UEditaProduto
                 // If the quantity drops to 1 or less, splitting is turned off so that the unit
                 // price and unit stock fields follow the checkbox.
                 if(!this.eFraciona.Enabled)
+                {
                     this.eFraciona.Checked = false;
+                    this.eFraciona_Validated(sender, e);
+                }
                 // A new quantity changes the per-unit price, so it is recalculated here.
                 this.AtualizaPrecoUnidade();
             }

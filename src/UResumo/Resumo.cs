@@ -166,7 +166,7 @@ namespace UResumo
 					int Unidades = 0;
 					for (I = 0; I <= (Resumo == null ? 0 : Resumo.Length) - 1; I++)
 					{
-						UDados.Units.UDados.RItens = UDados.Units.UDados.TItens.Rows[I];
+						UDados.Units.UDados.RItens = Resumo[I];
 						Caixas = Caixas + SysUtils.StrToIntDef(Resumo[I]["Caixas"].ToString(), 0);
 						Unidades = Unidades + SysUtils.StrToIntDef(Resumo[I]["Unidades"].ToString(), 0);
 					}

@@ -11,18 +11,19 @@ namespace HandOrders.Tests
 		{
 			Ui.Run(() =>
 			{
-				UAbertura.Abertura main = Ui.Start();
+				UAbertura.Abertura main = Ui.Start("Parametros", GerencialTests.Parametros);
 				Ui.Menu(main, "MenuClientes");
 				UListaClientes.ListaClientes list = Ui.Open<UListaClientes.ListaClientes>();
 				Ui.Answer(new System.Action<Form>(f =>
 				{
+					Ui.Type(f, "eCodigo", "0001");
 					Ui.Type(f, "eNome", "Bruno");
 					Ui.Type(f, "eEmail", "bruno@");
 					Ui.Click(f, "bGRAVAR");
 					Ui.Fill("bGRAVAR", "eEmail", "bruno@loja.com.br", "eCNPJ", "11.222.333/0001-81")(f);
 				}));
 				Ui.Click(list, "bNOVO");
-				Ui.Answer(Ui.Fill("bGRAVAR", "eNome", "Ana", "eCNPJ", "52998224725"));
+				Ui.Answer(Ui.Fill("bGRAVAR", "eCodigo", "0002", "eNome", "Ana", "eCNPJ", "52998224725"));
 				Ui.Click(list, "bNOVO");
 				Assert.Equal(new[] { "E-mail inválido!" }, Ui.Messages);
 
@@ -32,6 +33,10 @@ namespace HandOrders.Tests
 				Ui.Answer(Ui.Fill("bEXCLUIR"), DialogResult.Yes);
 				Ui.ClickRow(list, "DataGrid1", 0);
 				Assert.Equal("Excluir o cliente [0002]?", Ui.Messages[1]);
+				// A new client refused for its code is not taken for the client that holds it.
+				Ui.Answer(Ui.Fill("bGRAVAR", "eCodigo", "0001", "eNome", "Outro"));
+				Ui.Click(list, "bNOVO");
+				Assert.Equal("Código [0001] já cadastrado!", Ui.Messages[2]);
 				string opened = null;
 				Ui.Answer(Ui.Read("eNome", t => opened = t));
 				Ui.ClickRow(list, "DataGrid1", 0);

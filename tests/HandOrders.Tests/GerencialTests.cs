@@ -5,6 +5,9 @@ namespace HandOrders.Tests
 {
 	public class GerencialTests
 	{
+		/// <summary>Settings with client codes typed by the user and phones left as typed.</summary>
+		public const string Parametros = "<Parametros><AutoCodCliente>false</AutoCodCliente><LargCodCliente>6</LargCodCliente><AutoCodCondicao>true</AutoCodCondicao><LargCodCondicao>2</LargCodCondicao><AutoCodProduto>true</AutoCodProduto><LargCodProduto>4</LargCodProduto><AutoNumPedido>true</AutoNumPedido><LargNumPedido>6</LargNumPedido><VerificaCNPJCPF>true</VerificaCNPJCPF><FormataTelefone>false</FormataTelefone><AutoPrecoUnidade>true</AutoPrecoUnidade><ControlaEstoque>true</ControlaEstoque><BonusUnidades>true</BonusUnidades></Parametros>";
+
 		[Fact]
 		public void RepresentativeShowsTheSavedRecordAndTheOpeningScreenItsName()
 		{
@@ -34,7 +37,7 @@ namespace HandOrders.Tests
 		{
 			Ui.Run(() =>
 			{
-				UAbertura.Abertura main = Ui.Start("Parametros", "<Parametros><AutoCodCliente>false</AutoCodCliente><LargCodCliente>6</LargCodCliente><AutoCodCondicao>true</AutoCodCondicao><LargCodCondicao>2</LargCodCondicao><AutoCodProduto>true</AutoCodProduto><LargCodProduto>4</LargCodProduto><AutoNumPedido>true</AutoNumPedido><LargNumPedido>6</LargNumPedido><VerificaCNPJCPF>true</VerificaCNPJCPF><FormataTelefone>false</FormataTelefone><AutoPrecoUnidade>true</AutoPrecoUnidade><ControlaEstoque>true</ControlaEstoque><BonusUnidades>true</BonusUnidades></Parametros>");
+				UAbertura.Abertura main = Ui.Start("Parametros", Parametros);
 				Ui.Menu(main, "MenuParametros");
 				UParametros.Parametros settings = Ui.Open<UParametros.Parametros>();
 				Assert.False(Ui.Get<CheckBox>(settings, "eAutoCodCliente").Checked);

@@ -118,6 +118,7 @@ namespace HandOrders.Tests
 				string pedidos = Pedido("000001", "2026-12-01", "0001", "Ana Lima", "0").Replace("<Condicao>01</Condicao>", "<Condicao>02</Condicao>")
 					+ Pedido("000002", "2026-12-02", "0002", "Bruno Souza", "110") + Item("000002", "0001", "Café", 2, 0, "110");
 				UAbertura.Abertura main = Ui.Start("Parametros", parametros, "Clientes", Clientes, "Condicoes", Condicoes, "Produtos", Produtos, "Pedidos", pedidos);
+				string total = null;
 				Ui.Menu(main, "MenuPedidos");
 				UListaPedidos.ListaPedidos list = Ui.Open<UListaPedidos.ListaPedidos>();
 				Ui.Answer(
@@ -137,10 +138,16 @@ namespace HandOrders.Tests
 					{
 						Ui.Type(f, "eProduto", "0001");
 						Ui.Click(f, "bProduto");
-						Ui.Fill("bGRAVAR", "eDesconto", "10", "eCaixas", "2", "eUnidades", "0")(f);
+						Ui.Type(f, "eCaixas", "2");
+						Ui.Type(f, "eDesconto", "10");
+						Ui.Leave(f, "eDesconto", "eCaixas");
+						total = Ui.Get<Control>(f, "eTotal").Text;
+						Ui.Fill("bGRAVAR", "eUnidades", "0")(f);
 					}));
 				Ui.ClickRow(list, "gTabela", 0);
 				Assert.Empty(Ui.Messages);
+				// The prices and total follow the discount as soon as it is typed.
+				Assert.Equal(99.0.ToString("F2"), total);
 				list.Close();
 				main.Close();
 

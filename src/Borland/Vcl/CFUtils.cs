@@ -26,7 +26,7 @@ namespace Borland.Vcl
                     }
                     else
                     {
-                        Offset += sizeof(IntPtr);
+                        Offset += Math.Max(sizeof(IntPtr), Marshal.SizeOf(FieldType));
                     }
                 }
                 else if (FieldType.IsValueType)
@@ -232,10 +232,9 @@ namespace Borland.Vcl
                 case TypeCode.UInt32:
                 case TypeCode.Int64:
                 case TypeCode.UInt64:
-                    // These four types are read through a pointer-sized scratch buffer, so the
-                    // offset advances by sizeof(IntPtr) even for a 64-bit value; a 64-bit read
-                    // here takes only as many bytes as the buffer holds.
-                    buffer = new byte[sizeof(IntPtr)];
+                    // These four types are read through a scratch buffer of a pointer slot, or of
+                    // eight bytes for a 64-bit value, and the offset advances by its length.
+                    buffer = new byte[Math.Max(sizeof(IntPtr), Marshal.SizeOf(AType))];
                     // The address is truncated to 32 bits, so this path assumes a 32-bit process.
                     Marshal.Copy(new IntPtr((int) (ABuffer + Offset)), buffer, 0, buffer.Length);
                     switch (Type.GetTypeCode(AType))
@@ -347,11 +346,12 @@ namespace Borland.Vcl
                     throw new ArgumentException(DelphiSystem.ew(typeof(CFUtilsUnit), "Borland.Vcl.CFUtils:SInvalidFieldType"), AValue.GetType().ToString());
             }
             // Only values encoded to a byte array are copied here; Byte, Int16 and Int32 were
-            // written in place and still consume a whole pointer slot, matching the reader.
+            // written in place and still consume a whole pointer slot, matching the reader. A Char
+            // takes its two bytes, and every other encoded value at least a pointer slot.
             if (buffer != null)
             {
                 Marshal.Copy(buffer, 0, new IntPtr((int) (ABuffer + Offset)), buffer.Length);
-                Offset += buffer.Length;
+                Offset += (Type.GetTypeCode(AValue.GetType()) == TypeCode.Char) ? buffer.Length : Math.Max(buffer.Length, sizeof(IntPtr));
             }
             else
             {
@@ -504,9 +504,9 @@ namespace Borland.Vcl
                     break;
 
                 case UnmanagedType.ByValArray:
-                    // Each array element counts a full pointer slot, in step with how primitives
-                    // advance the offset when marshalled.
-                    num = attribute.SizeConst * sizeof(IntPtr);
+                    // Each array element counts a full pointer slot, or eight bytes for a 64-bit
+                    // element, in step with how primitives advance the offset when marshalled.
+                    num = attribute.SizeConst * Math.Max(sizeof(IntPtr), Marshal.SizeOf(AField.FieldType.GetElementType()));
                     break;
 
                 default:
@@ -590,7 +590,7 @@ namespace Borland.Vcl
                     }
                     else
                     {
-                        Result += sizeof(IntPtr);
+                        Result += Math.Max(sizeof(IntPtr), Marshal.SizeOf(FieldType));
                     }
                 }
                 else if (FieldType.IsValueType)

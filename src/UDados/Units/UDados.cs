@@ -946,11 +946,12 @@ namespace UDados.Units
 			}
 
 			// The last found row is cached in RClientes, so repeated lookups of the same code skip
-			// Find. An empty key always returns false and leaves RClientes as it is.
+			// Find; a cached row that is not in the table, such as a new client whose save failed,
+			// is looked up again. An empty key always returns false and leaves RClientes as it is.
 			fFound = false;
 			if (System.String.CompareOrdinal(Chave, "") != 0)
 			{
-				if (RClientes != null)
+				if (RClientes != null && RClientes.RowState != DataRowState.Detached)
 				{
 					fFound = System.String.CompareOrdinal(RClientes["Codigo"].ToString(), Chave) == 0;
 				}
@@ -1100,7 +1101,7 @@ namespace UDados.Units
 			fFound = false;
 			if (System.String.CompareOrdinal(Chave, "") != 0)
 			{
-				if (RCondicoes != null)
+				if (RCondicoes != null && RCondicoes.RowState != DataRowState.Detached)
 				{
 					// Same caching pattern as ProcuraCliente: RCondicoes keeps the last match.
 					fFound = System.String.CompareOrdinal(RCondicoes["Codigo"].ToString(), Chave) == 0;
@@ -1259,7 +1260,7 @@ namespace UDados.Units
 			fFound = false;
 			if (System.String.CompareOrdinal(Chave, "") != 0)
 			{
-				if (RProdutos != null)
+				if (RProdutos != null && RProdutos.RowState != DataRowState.Detached)
 				{
 					// Same caching pattern: RProdutos keeps the last match, and AtualizaEstoque
 					// and CalculaPrecoBase change or read that row.
@@ -1928,11 +1929,11 @@ namespace UDados.Units
 						// alone otherwise.
 						if (SysUtils.StrToIntDef(RTabela["Unidades"].ToString(), 0) > 0)
 						{
-							RTabela["Quantidade"] = SysUtils.Format("%g %g", new System.Object[2] { SysUtils.StrToIntDef(RTabela["Caixas"].ToString(), 0), SysUtils.StrToIntDef(RTabela["Unidades"].ToString(), 0) });
+							RTabela["Quantidade"] = SysUtils.Format("%d %d", new System.Object[2] { SysUtils.StrToIntDef(RTabela["Caixas"].ToString(), 0), SysUtils.StrToIntDef(RTabela["Unidades"].ToString(), 0) });
 						}
 						else
 						{
-							RTabela["Quantidade"] = SysUtils.Format("%g", new System.Object[1] { SysUtils.StrToIntDef(RTabela["Caixas"].ToString(), 0) });
+							RTabela["Quantidade"] = SysUtils.Format("%d", new System.Object[1] { SysUtils.StrToIntDef(RTabela["Caixas"].ToString(), 0) });
 						}
 
 						RTabela["TotalFmt"] = SysUtils.Format("%.2m", new System.Object[1] { SysUtils.StrToFloatDef(RTabela["Total"].ToString(), 0) });
