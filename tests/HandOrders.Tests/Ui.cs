@@ -83,6 +83,9 @@ namespace HandOrders.Tests
 		{
 			foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
 			{
+				// Once the program has failed, its dialogs are closed so that the test ends and reports it.
+				if (f.Modal && Failure != null)
+					f.Close();
 				if (!f.Modal || Seen.Contains(f))
 					continue;
 				Seen.Add(f);
