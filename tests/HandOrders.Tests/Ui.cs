@@ -83,9 +83,13 @@ namespace HandOrders.Tests
 		{
 			foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
 			{
-				// Once the program has failed, its dialogs are closed so that the test ends and reports it.
+				// Once the program has failed, its dialogs are closed, not answered, so that the
+				// test ends and reports it.
 				if (f.Modal && Failure != null)
+				{
 					f.Close();
+					continue;
+				}
 				if (!f.Modal || Seen.Contains(f))
 					continue;
 				Seen.Add(f);
