@@ -775,22 +775,21 @@ Garvezo.WindowsCE.FormHelper.set_AutoScaleBaseSize(this, value);
 		}
 		[System.Runtime.InteropServices.ComVisibleAttribute(false),
 		CLSCompliant(false)]
-		public class am: Borland.Delphi.b
+		public class MetaEditaItem: Borland.Delphi.b
 		{
-			public static EditaItem.am em;
-			public am()
+			public static EditaItem.MetaEditaItem Instance;
+			public MetaEditaItem()
 			{
 				FInstanceTypeHandle = typeof(EditaItem).TypeHandle;
 			}
-			static am()
+			static MetaEditaItem()
 			{
-				em = new EditaItem.am();
+				Instance = new EditaItem.MetaEditaItem();
 				Borland.Delphi.TRuntimeHelpersHelper.RunClassConstructor(typeof(EditaItem).TypeHandle);
 			}
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object Create()
 			{
-				object Result = new EditaItem();
-			return Result;
+				return new EditaItem();
 			}
 			
 		}

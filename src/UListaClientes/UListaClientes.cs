@@ -322,7 +322,7 @@ public class MetaListaClientes : Borland.Delphi.b
 		Borland.Delphi.TRuntimeHelpersHelper.RunClassConstructor(typeof(ListaClientes).TypeHandle);
 		return;
 	}
-	public virtual object __n44d8890f883820620ec58307()
+	public virtual object Create()
 	{
 		return new ListaClientes();
 	}

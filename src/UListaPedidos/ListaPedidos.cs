@@ -33,25 +33,23 @@ namespace UListaPedidos
 		private System.Windows.Forms.MainMenu MainMenu1;
 	
 		#region static stuff
-		#region Nested Type: ae
-		[CLSCompliant(false)][ComVisible(false)]public class ae : Borland.Delphi.b
+		#region Nested Type: MetaListaPedidos
+		[CLSCompliant(false)][ComVisible(false)]public class MetaListaPedidos : Borland.Delphi.b
 		{
-			public ae()
+			public MetaListaPedidos()
 			{
 				FInstanceTypeHandle = typeof(ListaPedidos).TypeHandle;
 			}
-			static ae()
+			static MetaListaPedidos()
 			{
-				ee = new ae();
+				Instance = new MetaListaPedidos();
 				TRuntimeHelpersHelper.RunClassConstructor(typeof(ListaPedidos).TypeHandle);
 			}
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object Create()
 			{
-				object o;
-				o = new ListaPedidos();
-				return o;
+				return new ListaPedidos();
 			}
-			public static ae ee;
+			public static MetaListaPedidos Instance;
 		}
 		#endregion
 		
@@ -364,5 +362,3 @@ namespace UListaPedidos
 		#endregion
 	}
 }
-
-#pragma warning restore 109, 114, 219, 429, 168, 162

@@ -21,25 +21,24 @@ namespace UListaProdutos
 
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public class al : Borland.Delphi.b 
+		public class MetaListaProdutos : Borland.Delphi.b 
 		{
-			public static ListaProdutos.al el;
+			public static ListaProdutos.MetaListaProdutos Instance;
 
-			public al
+			public MetaListaProdutos
 			()
 			{
 				FInstanceTypeHandle = typeof(ListaProdutos).TypeHandle;
 			}
-			static al
+			static MetaListaProdutos
 			()
 			{
-				el = new ListaProdutos.al();
+				Instance = new ListaProdutos.MetaListaProdutos();
 				Borland.Delphi.TRuntimeHelpersHelper.RunClassConstructor(typeof(ListaProdutos).TypeHandle);
 			}
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object Create()
 			{
-				object result = new ListaProdutos();
-				return result;
+				return new ListaProdutos();
 			}
 		}
 

@@ -38,7 +38,7 @@ namespace Garvezo.WindowsCE
 		}
 
 		[TMethod(MethodKind.mkSafeProcedure)]
-		public void dg(Object[] items)
+		public void AddRange(Object[] items)
 		{
 			// Instance form of the same operation, applied to the wrapped collection.
 			AddRange(FInstance as ComboBox.ObjectCollection, items);

@@ -15,8 +15,7 @@ namespace Garvezo.WindowsCE
 		{
 			// The index getter never looks at Self and always reports -1, whatever the menu
 			// entry's position.
-			int e = -1;
-			return e;
+			return -1;
 		}
 
 		/// <summary>
@@ -29,18 +28,16 @@ namespace Garvezo.WindowsCE
 		}
 
 		[Borland.Delphi.TMethodAttribute(129)]
-		public void de([System.Runtime.InteropServices.In] Int32 Value)
+		public void SetIndex([System.Runtime.InteropServices.In] Int32 Value)
 		{
 			MenuItemHelper.set_Index((System.Windows.Forms.MenuItem)this.FInstance, Value);
 		}
 
 		[Borland.Delphi.TMethodAttribute(129)]
-		public Int32 df()
+		public Int32 GetIndex()
 		{
 			// Goes through the static getter, so this always yields -1.
-			int e = MenuItemHelper.get_Index((System.Windows.Forms.MenuItem)this.FInstance);
-
-			return e;
+			return MenuItemHelper.get_Index((System.Windows.Forms.MenuItem)this.FInstance);
 		}
 	}
 
