@@ -42,7 +42,7 @@ namespace UAbertura
         InitializeComponent();
       }
 
-      #region Метод Dispose для отчистки ресурсов, используемых компонентов.
+      #region Dispose
       protected override void Dispose(bool Disposing)
       {
         if (Disposing && Components != null)
