@@ -94,9 +94,9 @@ namespace Borland.Vcl
                 }
                 else if (fieldType.IsValueType)
                 {
-                    object obj2 = field.GetValue(AObject);
-                    InternalPtrToStructure(obj2, ABuffer, field.FieldType, ref Offset);
-                    field.SetValue(AObject, obj2);
+                    object fieldValue = field.GetValue(AObject);
+                    InternalPtrToStructure(fieldValue, ABuffer, field.FieldType, ref Offset);
+                    field.SetValue(AObject, fieldValue);
                 }
                 else if (fieldType.IsClass && fieldType.Equals(typeof(string)))
                 {
@@ -195,15 +195,15 @@ namespace Borland.Vcl
             {
                 throw new ArgumentException(DelphiSystem.ew(typeof(CFUtilsUnit), "Borland.Vcl.CFUtils:SInvalidArrayType"));
             }
-            int num2 = valueAsArray.GetLowerBound(0);
-            int num3 = valueAsArray.GetUpperBound(0);
+            int lowerBound = valueAsArray.GetLowerBound(0);
+            int upperBound = valueAsArray.GetUpperBound(0);
             // The managed array must match SizeConst exactly; a longer or shorter array would
             // shift every later field.
-            if (((num3 - num2) + 1) != attribute.SizeConst)
+            if (((upperBound - lowerBound) + 1) != attribute.SizeConst)
             {
                 throw new ArgumentException(DelphiSystem.ew(typeof(CFUtilsUnit), "Borland.Vcl.CFUtils:SInvalidArraySize"), AObject.GetType().ToString());
             }
-            for (int index = num2; index <= num3; index++)
+            for (int index = lowerBound; index <= upperBound; index++)
             {
                 MarshalPrimitiveToNative(valueAsArray.GetValue(index), ABuffer, ref Offset);
             }
@@ -212,20 +212,20 @@ namespace Borland.Vcl
         [TMethod(38u)]
         public static unsafe object MarshalPrimitiveFromNative(Type AType, IntPtr ABuffer, ref int Offset)
         {
-            object obj2 = null;
+            object value = null;
             byte[] buffer = null;
             switch (Type.GetTypeCode(AType))
             {
                 case TypeCode.Byte:
-                    obj2 = Marshal.ReadByte(ABuffer, Offset);
+                    value = Marshal.ReadByte(ABuffer, Offset);
                     break;
 
                 case TypeCode.Int16:
-                    obj2 = Marshal.ReadInt16(ABuffer, Offset);
+                    value = Marshal.ReadInt16(ABuffer, Offset);
                     break;
 
                 case TypeCode.Int32:
-                    obj2 = Marshal.ReadInt32(ABuffer, Offset);
+                    value = Marshal.ReadInt32(ABuffer, Offset);
                     break;
 
                 case TypeCode.UInt16:
@@ -240,19 +240,19 @@ namespace Borland.Vcl
                     switch (Type.GetTypeCode(AType))
                     {
                         case TypeCode.UInt16:
-                            obj2 = BitConverter.ToUInt16(buffer, 0);
+                            value = BitConverter.ToUInt16(buffer, 0);
                             break;
 
                         case TypeCode.UInt32:
-                            obj2 = BitConverter.ToUInt32(buffer, 0);
+                            value = BitConverter.ToUInt32(buffer, 0);
                             break;
 
                         case TypeCode.UInt64:
-                            obj2 = BitConverter.ToUInt64(buffer, 0);
+                            value = BitConverter.ToUInt64(buffer, 0);
                             break;
 
                         case TypeCode.Int64:
-                            obj2 = BitConverter.ToInt64(buffer, 0);
+                            value = BitConverter.ToInt64(buffer, 0);
                             break;
                     }
                     break;
@@ -260,7 +260,7 @@ namespace Borland.Vcl
                 case TypeCode.Char:
                     buffer = new byte[sizeof(char)];
                     Marshal.Copy(new IntPtr((int) (ABuffer + Offset)), buffer, 0, buffer.Length);
-                    obj2 = BitConverter.ToChar(buffer, 0);
+                    value = BitConverter.ToChar(buffer, 0);
                     break;
 
                 case TypeCode.Object:
@@ -272,7 +272,7 @@ namespace Borland.Vcl
                     Marshal.Copy(new IntPtr((int) (ABuffer + Offset)), buffer, 0, buffer.Length);
                     // The pointer is rebuilt from the first four bytes, consistent with the 32-bit
                     // writes elsewhere.
-                    obj2 = new IntPtr(BitConverter.ToInt32(buffer, 0));
+                    value = new IntPtr(BitConverter.ToInt32(buffer, 0));
                     break;
 
                 default:
@@ -289,7 +289,7 @@ namespace Borland.Vcl
             {
                 Offset += sizeof(IntPtr);
             }
-            return obj2;
+            return value;
         }
 
         [TMethod(38u)]
@@ -363,49 +363,49 @@ namespace Borland.Vcl
         public static unsafe string MarshalStringFromNative(object AObject, FieldInfo AField, IntPtr ABuffer, ref int Offset)
         {
             byte[] buffer;
-            string str2;
+            string text;
             object[] attributes = AField.GetCustomAttributes(typeof(MarshalAsAttribute), true);
             if ((attributes == null) || (attributes.Length == 0))
             {
                 // A string field with no MarshalAs attribute is treated like LPWStr, a pointer to
                 // a zero-terminated UTF-16 string.
-                str2 = Marshal.PtrToStringUni(new IntPtr(Marshal.ReadInt32(ABuffer, Offset)));
+                text = Marshal.PtrToStringUni(new IntPtr(Marshal.ReadInt32(ABuffer, Offset)));
                 Offset += sizeof(IntPtr);
-                return str2;
+                return text;
             }
             MarshalAsAttribute attribute = attributes[0] as MarshalAsAttribute;
             switch (attribute.Value)
             {
                 case UnmanagedType.LPTStr:
-                    str2 = PtrToStringAuto(new IntPtr(Marshal.ReadInt32(ABuffer, Offset)));
+                    text = PtrToStringAuto(new IntPtr(Marshal.ReadInt32(ABuffer, Offset)));
                     Offset += sizeof(IntPtr);
-                    return str2;
+                    return text;
 
                 case UnmanagedType.LPWStr:
-                    str2 = Marshal.PtrToStringUni(new IntPtr(Marshal.ReadInt32(ABuffer, Offset)));
+                    text = Marshal.PtrToStringUni(new IntPtr(Marshal.ReadInt32(ABuffer, Offset)));
                     Offset += sizeof(IntPtr);
-                    return str2;
+                    return text;
 
                 case UnmanagedType.ByValTStr:
                     {
                         // SizeConst counts characters; the byte length is that count times the
                         // system character size, so SizeConst 10 with 2-byte chars reads 20 bytes.
                         // A negative product is clamped to zero.
-                        int num = attribute.SizeConst * Marshal.SystemDefaultCharSize;
-                        buffer = new byte[(num < 0) ? 0 : num];
+                        int byteCount = attribute.SizeConst * Marshal.SystemDefaultCharSize;
+                        buffer = new byte[(byteCount < 0) ? 0 : byteCount];
                         Marshal.Copy(new IntPtr((int) (ABuffer + Offset)), buffer, 0, buffer.Length);
-                        str2 = DelphiSystem.WideStringOf(buffer);
+                        text = DelphiSystem.WideStringOf(buffer);
                         // Pos is 1-based, so a terminator at position 4 keeps the first three
                         // characters.
-                        int index = DelphiSystem.Pos("\0", str2);
+                        int index = DelphiSystem.Pos("\0", text);
                         if (index > 0)
                         {
-                            str2 = str2.Substring(0, index - 1);
+                            text = text.Substring(0, index - 1);
                         }
                         // The full fixed width is consumed whether or not a terminator was found,
                         // keeping later fields aligned.
                         Offset += buffer.Length;
-                        return str2;
+                        return text;
                     }
             }
             throw new ArgumentException(DelphiSystem.ew(typeof(CFUtilsUnit), "Borland.Vcl.CFUtils:SInvalidFieldType"), AObject.GetType().ToString());
@@ -443,14 +443,14 @@ namespace Borland.Vcl
                         buffer = DelphiSystem.WideBytesOf(str);
                         // The inline string is padded with zero bytes to the fixed width, and
                         // longer text is cut to fit, which may drop the terminator.
-                        int num = attribute.SizeConst * Marshal.SystemDefaultCharSize;
-                        byte[] destBytes = new byte[(num < 0) ? 0 : num];
-                        if ((num > 0) && (buffer != null))
+                        int byteCount = attribute.SizeConst * Marshal.SystemDefaultCharSize;
+                        byte[] destBytes = new byte[(byteCount < 0) ? 0 : byteCount];
+                        if ((byteCount > 0) && (buffer != null))
                         {
                             int highCnt = buffer.Length;
-                            if (highCnt > num)
+                            if (highCnt > byteCount)
                             {
-                                highCnt = num;
+                                highCnt = byteCount;
                             }
                             if (highCnt > 0)
                             {
@@ -483,7 +483,7 @@ namespace Borland.Vcl
         [TMethod(38u)]
         public static unsafe int SizeOfField(FieldInfo AField)
         {
-            int num;
+            int size;
             object[] attributes = AField.GetCustomAttributes(typeof(MarshalAsAttribute), true);
             if ((attributes == null) || (attributes.Length == 0))
             {
@@ -496,23 +496,23 @@ namespace Borland.Vcl
             {
                 case UnmanagedType.LPWStr:
                 case UnmanagedType.LPTStr:
-                    num = sizeof(IntPtr);
+                    size = sizeof(IntPtr);
                     break;
 
                 case UnmanagedType.ByValTStr:
-                    num = attribute.SizeConst * Marshal.SystemDefaultCharSize;
+                    size = attribute.SizeConst * Marshal.SystemDefaultCharSize;
                     break;
 
                 case UnmanagedType.ByValArray:
                     // Each array element counts a full pointer slot, or eight bytes for a 64-bit
                     // element, in step with how primitives advance the offset when marshalled.
-                    num = attribute.SizeConst * Math.Max(sizeof(IntPtr), Marshal.SizeOf(AField.FieldType.GetElementType()));
+                    size = attribute.SizeConst * Math.Max(sizeof(IntPtr), Marshal.SizeOf(AField.FieldType.GetElementType()));
                     break;
 
                 default:
                     throw new ArgumentException(DelphiSystem.ew(typeof(CFUtilsUnit), "Borland.Vcl.CFUtils:SInvalidFieldType"), AField.DeclaringType.ToString());
             }
-            return num;
+            return size;
         }
 
         [TMethod(38u)]
