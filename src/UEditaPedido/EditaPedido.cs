@@ -308,10 +308,8 @@ namespace UEditaPedido {
 			//
 			//UEditaPedido
 			//
-			System.Drawing.Size tmpv3 = new System.Drawing.Size(5, 13);
-			System.Drawing.Size tmpv4 = new System.Drawing.Size(232, 286);
-			AutoScaleBaseSize = tmpv3;
-			ClientSize = tmpv4;
+			AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			ClientSize = new System.Drawing.Size(232, 286);
 			base.Controls.Add(eNumero);
 			base.Controls.Add(eData);
 			base.Controls.Add(eOrdemCompra);
@@ -346,7 +344,7 @@ namespace UEditaPedido {
 
 		}
 
-		private void EditaPedido_Load(System.Object p0, System.EventArgs p1)
+		private void EditaPedido_Load(System.Object sender, System.EventArgs e)
 		{
 			// Duplicar starts enabled only when the app is registered or the order table holds
 			// fewer rows than MaxDemoRecs; the later assignments can only keep or clear it, never
@@ -366,7 +364,7 @@ namespace UEditaPedido {
 
 			// Duplicar also requires AutoNumPedido, because the copy takes its number from NewId
 			// rather than from anything typed.
-			MenuDuplicar.Enabled = ((MenuDuplicar.Enabled == true) & (Convert.ToBoolean(UDados.Units.UDados.RParametros["AutoNumPedido"]) == true)) == false == false;
+			MenuDuplicar.Enabled = MenuDuplicar.Enabled & Convert.ToBoolean(UDados.Units.UDados.RParametros["AutoNumPedido"]);
 
 			// Each table is opened in its own try block, so one failed file only shows a message
 			// and the others still load.
@@ -399,11 +397,10 @@ namespace UEditaPedido {
 			if (UEditaPedido.Units.UEditaPedido.isAdding == true) {
 				eNumero.Text = UDados.Units.UDados.NewId;
 
-				TDateTime tmpLocal1 = TDateTime.TheDate();
-				string tmpLocal2 = null;
-				SysUtils.DateTimeToString(ref tmpLocal2, SysUtils.ShortDateFormat, tmpLocal1);
+				string hoje = null;
+				SysUtils.DateTimeToString(ref hoje, SysUtils.ShortDateFormat, TDateTime.TheDate());
 
-				eData.Text = tmpLocal2;
+				eData.Text = hoje;
 
 				if (UDados.Units.UDados.isClient == true) {
 					eCliente.Text = UDados.Units.UDados.ClienteEU;
@@ -429,14 +426,13 @@ namespace UEditaPedido {
 				if (UDados.Units.UDados.RPedidos != null) {
 					eNumero.Text = Convert.ToString(UDados.Units.UDados.RPedidos["Numero"]);
 
-					System.DateTime tmpLocal3 = (DateTime) UDados.Units.UDados.RPedidos["Data"];
+					System.DateTime dataPedido = (DateTime) UDados.Units.UDados.RPedidos["Data"];
 					// The stored DateTime is converted to the runtime's TDateTime so it can be
 					// shown in ShortDateFormat, the same format StrToDate parses back.
-					TDateTime tmpLocal4 = (TDateTime) TDateTimeHelper.ToOADate(ref tmpLocal3);
-					string tmpLocal5 = null;
-					SysUtils.DateTimeToString(ref tmpLocal5, SysUtils.ShortDateFormat, tmpLocal4);
+					string data = null;
+					SysUtils.DateTimeToString(ref data, SysUtils.ShortDateFormat, (TDateTime) TDateTimeHelper.ToOADate(ref dataPedido));
 
-					eData.Text = tmpLocal5;
+					eData.Text = data;
 					eCliente.Text = Convert.ToString(UDados.Units.UDados.RPedidos["Cliente"]);
 					eNome.Text = Convert.ToString(UDados.Units.UDados.RPedidos["Nome"]);
 					eOrdemCompra.Text = Convert.ToString(UDados.Units.UDados.RPedidos["OrdemCompra"]);
@@ -448,44 +444,41 @@ namespace UEditaPedido {
 			}
 
 			// Duplicar is cleared on a new order, since there is no saved order yet to copy.
-			MenuDuplicar.Enabled = ((MenuDuplicar.Enabled == false) | (UEditaPedido.Units.UEditaPedido.isAdding == true)) == false;
+			MenuDuplicar.Enabled = MenuDuplicar.Enabled & !UEditaPedido.Units.UEditaPedido.isAdding;
 		}
 
-		private void bGRAVAR_Click(System.Object p0, System.EventArgs p1)
+		private void bGRAVAR_Click(System.Object sender, System.EventArgs e)
 		{
 			if (GravaRegistro() == true) {
 				Close();
 			}
 		}
 
-		private void bEXCLUIR_Click(System.Object p0, System.EventArgs p1)
+		private void bEXCLUIR_Click(System.Object sender, System.EventArgs e)
 		{
 			if (PodeExcluir() == true) {
 				UDados.Units.UDados.Resposta = System.Windows.Forms.MessageBox.Show(SysUtils.Format("Excluir o pedido [%s]?", new object[] {
 							UEditaPedido.Units.UEditaPedido.OldPedido}), "Confirmação", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2);
 				if (UDados.Units.UDados.Resposta == System.Windows.Forms.DialogResult.Yes) {
-					System.Windows.Forms.DialogResult tmpv5;
+					System.Windows.Forms.DialogResult estorna;
 					if ((UDados.Units.UDados.RParametros != null) && Convert.ToBoolean(UDados.Units.UDados.RParametros["ControlaEstoque"])) {
-						tmpv5 = System.Windows.Forms.MessageBox.Show("Exclsão confirmada!\rEstorna estoques?", "Confirmação", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2);
+						estorna = System.Windows.Forms.MessageBox.Show("Exclsão confirmada!\rEstorna estoques?", "Confirmação", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2);
 					}
 					else {
-						tmpv5 = System.Windows.Forms.DialogResult.No;
+						estorna = System.Windows.Forms.DialogResult.No;
 					}
-
-					string tmpLocal7 = UDados.Units.UDados.PedidoEU;
-					string tmpLocal6 = SysUtils.QuotedStr(tmpLocal7, '\'');
 
 					// The value is quoted with QuotedStr, so a quote inside the order number
 					// cannot break the Select filter.
-					DataRow[] tmpLocal8 = UDados.Units.UDados.ItensPedido.ChildTable.Select("Pedido = " + tmpLocal6 + "");
-					int tmpLocal9 = ((tmpLocal8 != null) ? (tmpLocal8.Length) : (0)) - 1;
-					for (int tmpLocal10 = 0; tmpLocal10 <= tmpLocal9; tmpLocal10++) {
-						UDados.Units.UDados.RItens = tmpLocal8[tmpLocal10];
+					DataRow[] itens = UDados.Units.UDados.ItensPedido.ChildTable.Select("Pedido = " + SysUtils.QuotedStr(UDados.Units.UDados.PedidoEU, '\'') + "");
+					int ultimo = ((itens != null) ? (itens.Length) : (0)) - 1;
+					for (int i = 0; i <= ultimo; i++) {
+						UDados.Units.UDados.RItens = itens[i];
 						if (UDados.Units.UDados.RItens != null) {
 							// Stock is returned with "E" for each item only when stock control is
 							// on and the user chose to return it; the items are removed either
 							// way.
-							if (tmpv5 == System.Windows.Forms.DialogResult.Yes) {
+							if (estorna == System.Windows.Forms.DialogResult.Yes) {
 								UDados.Units.UDados.AtualizaEstoque("E");
 							}
 
@@ -513,12 +506,12 @@ namespace UEditaPedido {
 			}
 		}
 
-		private void bFinalizar_Click(System.Object p0, System.EventArgs p1)
+		private void bFinalizar_Click(System.Object sender, System.EventArgs e)
 		{
 			if (GravaRegistro() == true) {
-				FinalizaPedido tmpLocal11 = new FinalizaPedido();
-				tmpLocal11.ShowDialog();
-				tmpLocal11.Dispose();
+				FinalizaPedido fFinaliza = new FinalizaPedido();
+				fFinaliza.ShowDialog();
+				fFinaliza.Dispose();
 
 				MostraTotais();
 
@@ -530,22 +523,22 @@ namespace UEditaPedido {
 			}
 		}
 
-		private void bITENS_Click(System.Object p0, System.EventArgs p1)
+		private void bITENS_Click(System.Object sender, System.EventArgs e)
 		{
 			// Item entry needs a saved order, so a new order is saved first. Once OldPedido is
 			// set, no further save is made here.
 			if (!string.IsNullOrEmpty(UEditaPedido.Units.UEditaPedido.OldPedido) || GravaRegistro()) {
 				UDados.Units.UDados.CondicaoEU = eCondicao.Text;
 
-				ListaItens tmpLocal12 = new ListaItens();
-				tmpLocal12.ShowDialog();
-				tmpLocal12.Dispose();
+				ListaItens fItens = new ListaItens();
+				fItens.ShowDialog();
+				fItens.Dispose();
 
 				MostraTotais();
 			}
 		}	
 
-		private void bCondicao_Click(System.Object p0, System.EventArgs p1)
+		private void bCondicao_Click(System.Object sender, System.EventArgs e)
 		{
 			// isVendor is true only when the client is found and its Vendor field parses as true.
 			// ProcuraCliente runs first, which positions RClientes for the lookup.
@@ -567,9 +560,9 @@ namespace UEditaPedido {
 				UDados.Units.UDados.CondicaoEU = "";
 				UDados.Units.UDados.isOrdering = true;
 
-				ListaCondicoes tmpLocal13 = new ListaCondicoes();
-				tmpLocal13.ShowDialog();
-				tmpLocal13.Dispose();
+				ListaCondicoes fCondicoes = new ListaCondicoes();
+				fCondicoes.ShowDialog();
+				fCondicoes.Dispose();
 			}
 
 			if (!string.IsNullOrEmpty(UDados.Units.UDados.CondicaoEU)) {
@@ -581,7 +574,7 @@ namespace UEditaPedido {
 			}
 		}
 
-		private void bCliente_Click(System.Object p0, System.EventArgs p1)
+		private void bCliente_Click(System.Object sender, System.EventArgs e)
 		{
 			if (!string.IsNullOrEmpty(eCliente.Text)) {
 				eNome.Text = UDados.Units.UDados.PegaCliente(eCliente.Text);
@@ -599,9 +592,9 @@ namespace UEditaPedido {
 				UDados.Units.UDados.ClienteEU = "";
 				UDados.Units.UDados.isOrdering = true;
 
-				ListaClientes tmpLocal14 = new ListaClientes();
-				tmpLocal14.ShowDialog();
-				tmpLocal14.Dispose();
+				ListaClientes fClientes = new ListaClientes();
+				fClientes.ShowDialog();
+				fClientes.Dispose();
 			}
 
 			if (!string.IsNullOrEmpty(UDados.Units.UDados.ClienteEU)) {
@@ -613,7 +606,7 @@ namespace UEditaPedido {
 			}
 		}
 
-		private void eData_Validating(System.Object p0, System.ComponentModel.CancelEventArgs p1)
+		private void eData_Validating(System.Object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// This only warns the user. The event is never cancelled, so focus may leave with a
 			// bad date. ValidaRegistro blocks the save instead.
@@ -625,48 +618,48 @@ namespace UEditaPedido {
 			}
 		}
 
-		private void eCondicao_TextChanged(System.Object p0, System.EventArgs p1)
+		private void eCondicao_TextChanged(System.Object sender, System.EventArgs e)
 		{
 			// Editing the code clears the looked-up text, so a stale name or description is never
 			// saved with a new code.
 			eDescricao.Text = "";
 		}
 
-		private void eCliente_TextChanged(System.Object p0, System.EventArgs p1)
+		private void eCliente_TextChanged(System.Object sender, System.EventArgs e)
 		{
 			eNome.Text = "";
 		}
 
-		private void EditaPedido_Closing(System.Object p0, System.ComponentModel.CancelEventArgs p1)
+		private void EditaPedido_Closing(System.Object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// This runs on every close, including after a delete or a duplicate.
 			UDados.Units.UDados.AtualizaBaseDados();
 		}
 
-		private void MenuDuplicar_Click(System.Object p0, System.EventArgs p1)
+		private void MenuDuplicar_Click(System.Object sender, System.EventArgs e)
 		{
 			UDados.Units.UDados.Resposta = System.Windows.Forms.MessageBox.Show(SysUtils.Format("Duplicar o pedido [%s]?", new object[] {
 						UDados.Units.UDados.PedidoEU}), "Confirmação", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2);
 			if (UDados.Units.UDados.Resposta == System.Windows.Forms.DialogResult.Yes) {
 				// ProximoPedido is expected to set NewId. The source row and its number are
 				// captured before ProximoPedido moves RPedidos to the last row.
-				DataRow tmpLocal15 = UDados.Units.UDados.RPedidos;
-				string tmpLocal16 = UDados.Units.UDados.PedidoEU;
+				DataRow origem = UDados.Units.UDados.RPedidos;
+				string pedidoOrigem = UDados.Units.UDados.PedidoEU;
 
 				UDados.Units.UDados.ProximoPedido();
 
-				DataRow[] tmpLocal17 = UDados.Units.UDados.ItensPedido.ChildTable.Select("Pedido = " + SysUtils.QuotedStr(tmpLocal16, '\'') + "");
+				DataRow[] itens = UDados.Units.UDados.ItensPedido.ChildTable.Select("Pedido = " + SysUtils.QuotedStr(pedidoOrigem, '\'') + "");
 				UDados.Units.UDados.RPedidos = UDados.Units.UDados.TPedidos.NewRow();
 				if (UDados.Units.UDados.RPedidos != null) {
 					UDados.Units.UDados.RPedidos["Numero"] = UDados.Units.UDados.NewId;
-					int tmpLocal18;
+					int coluna;
 
-					int tmpLocal19 = UDados.Units.UDados.RPedidos.Table.Columns.Count - 1;
+					int ultimaColuna = UDados.Units.UDados.RPedidos.Table.Columns.Count - 1;
 					// Column 0 holds the number, which was already set from NewId, so the copy
 					// starts at column 1. This depends on Numero and Pedido being the first
 					// columns.
-					for (tmpLocal18 = 1; tmpLocal18 <= tmpLocal19; tmpLocal18++) {
-						UDados.Units.UDados.RPedidos[tmpLocal18] = tmpLocal15[tmpLocal18];
+					for (coluna = 1; coluna <= ultimaColuna; coluna++) {
+						UDados.Units.UDados.RPedidos[coluna] = origem[coluna];
 					}
 
 					UDados.Units.UDados.TPedidos.Rows.Add(UDados.Units.UDados.RPedidos);
@@ -674,18 +667,18 @@ namespace UEditaPedido {
 
 				UDados.Units.UDados.GravaPedidos();
 
-				int tmpLocal20;
+				int i;
 
-				int tmpLocal21 = ((tmpLocal17 != null) ? (tmpLocal17.Length) : (0)) - 1;
-				for (tmpLocal20 = 0; tmpLocal20 <= tmpLocal21; tmpLocal20++) {
+				int ultimo = ((itens != null) ? (itens.Length) : (0)) - 1;
+				for (i = 0; i <= ultimo; i++) {
 					UDados.Units.UDados.RItens = UDados.Units.UDados.TItens.NewRow();
 					if (UDados.Units.UDados.RItens != null) {
 						UDados.Units.UDados.RItens["Pedido"] = UDados.Units.UDados.NewId;
-						int tmpLocal22;
+						int coluna;
 
-						int tmpLocal23 = UDados.Units.UDados.RItens.Table.Columns.Count - 1;
-						for (tmpLocal22 = 1; tmpLocal22 <= tmpLocal23; tmpLocal22++) {
-							UDados.Units.UDados.RItens[tmpLocal22] = tmpLocal17[tmpLocal20][tmpLocal22];
+						int ultimaColuna = UDados.Units.UDados.RItens.Table.Columns.Count - 1;
+						for (coluna = 1; coluna <= ultimaColuna; coluna++) {
+							UDados.Units.UDados.RItens[coluna] = itens[i][coluna];
 						}
 
 						UDados.Units.UDados.TItens.Rows.Add(UDados.Units.UDados.RItens);
@@ -724,75 +717,71 @@ namespace UEditaPedido {
 				txtTotalLiquido.Text = SysUtils.Format("%.2m", new object[] {
 							SysUtils.StrToFloatDef(Convert.ToString(UDados.Units.UDados.RPedidos["TotalLiquido"]), 0)});
 
-				string tmpLocal25 = UDados.Units.UDados.PedidoEU;
-
-				DataRow[] tmpLocal26 = UDados.Units.UDados.ItensPedido.ChildTable.Select("Pedido = " + SysUtils.QuotedStr(tmpLocal25, '\'') + "");
+				DataRow[] itens = UDados.Units.UDados.ItensPedido.ChildTable.Select("Pedido = " + SysUtils.QuotedStr(UDados.Units.UDados.PedidoEU, '\'') + "");
 
 				// Client and payment terms are locked once the order has items. The client stays
 				// locked for client-mode users regardless.
-				if ((((tmpLocal26 != null) ? (tmpLocal26.Length) : (0)) == 0) & (UDados.Units.UDados.isClient == false)) {
+				if ((((itens != null) ? (itens.Length) : (0)) == 0) & (UDados.Units.UDados.isClient == false)) {
 					eCliente.Enabled = true;
 				}
 				else {
 					eCliente.Enabled = false;
 				}
 
-				if ((((tmpLocal26 != null) ? (tmpLocal26.Length) : (0)) == 0) & (UDados.Units.UDados.isClient == false)) {
+				if ((((itens != null) ? (itens.Length) : (0)) == 0) & (UDados.Units.UDados.isClient == false)) {
 					bCliente.Visible = true;
 				}
 				else {
 					bCliente.Visible = false;
 				}
 
-				eCondicao.Enabled = ((tmpLocal26 != null) ? (tmpLocal26.Length) : (0)) == 0;
-				bCondicao.Visible = ((tmpLocal26 != null) ? (tmpLocal26.Length) : (0)) == 0;
+				eCondicao.Enabled = ((itens != null) ? (itens.Length) : (0)) == 0;
+				bCondicao.Visible = ((itens != null) ? (itens.Length) : (0)) == 0;
 			}
 		}
 
 		internal bool PodeExcluir()
 		{
-			bool tmpLocal24 = true;
-
-			return tmpLocal24;
+			return true;
 		}
 
 		internal bool ValidaRegistro()
 		{
-			bool tmpLocal27 = true;
+			bool Result = true;
 
-			if ((tmpLocal27 == true) && string.IsNullOrEmpty(eNumero.Text)) {
+			if ((Result == true) && string.IsNullOrEmpty(eNumero.Text)) {
 				System.Windows.Forms.MessageBox.Show("Número inválido!", "Erro");
-				tmpLocal27 = false;
+				Result = false;
 			}
 
-			if (tmpLocal27 == true) {
+			if (Result == true) {
 				try {
 					SysUtils.StrToDate(eData.Text);
 				}
 				catch (System.Exception) {
 					System.Windows.Forms.MessageBox.Show("Data inválida!", "Erro");
-					tmpLocal27 = false;
+					Result = false;
 				}
 			}
 
 			// Client and payment terms are checked by lookup, so an empty or unknown code fails
 			// with a message.
-			if ((tmpLocal27 == true) && string.IsNullOrEmpty(UDados.Units.UDados.PegaCliente(eCliente.Text))) {
+			if ((Result == true) && string.IsNullOrEmpty(UDados.Units.UDados.PegaCliente(eCliente.Text))) {
 				System.Windows.Forms.MessageBox.Show("Cliente inválido!", "Erro");
-				tmpLocal27 = false;
+				Result = false;
 			}
 
-			if ((tmpLocal27 == true) && string.IsNullOrEmpty(UDados.Units.UDados.PegaCondicao(eCondicao.Text))) {
+			if ((Result == true) && string.IsNullOrEmpty(UDados.Units.UDados.PegaCondicao(eCondicao.Text))) {
 				System.Windows.Forms.MessageBox.Show("Condição inválida!", "Erro");
-				tmpLocal27 = false;
+				Result = false;
 			}
 
-			return tmpLocal27;
+			return Result;
 		}
 
 		internal bool GravaRegistro()
 		{
-			bool tmpLocal28 = false;
+			bool Result = false;
 
 			if (ValidaRegistro()) {
 				try {
@@ -822,7 +811,7 @@ namespace UEditaPedido {
 
 					UDados.Units.UDados.GravaPedidos();
 
-					tmpLocal28 = true;
+					Result = true;
 				}
 				catch (System.Exception) {
 					System.Windows.Forms.MessageBox.Show(SysUtils.Format("Número [%s] já cadastrado!", new object[] {
@@ -832,7 +821,7 @@ namespace UEditaPedido {
 
 			// After a successful save the form switches to edit mode, so later saves update this
 			// row instead of adding another one.
-			if (tmpLocal28 == true) {
+			if (Result == true) {
 				UEditaPedido.Units.UEditaPedido.isAdding = false;
 				UEditaPedido.Units.UEditaPedido.OldPedido = eNumero.Text;
 
@@ -841,7 +830,7 @@ namespace UEditaPedido {
 				bEXCLUIR.Visible = true;
 			}
 
-			return tmpLocal28;
+			return Result;
 		}
 	}
 }
