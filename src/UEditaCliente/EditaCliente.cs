@@ -947,8 +947,7 @@ namespace UEditaCliente
 		/// </summary>
 		internal bool PodeExcluir()
 		{
-			bool result = true;
-			return result;
+			return true;
 		}
 		} // end of class EditaCliente
 } // end of namespace UEditaCliente

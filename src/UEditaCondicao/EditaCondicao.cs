@@ -211,7 +211,7 @@ namespace UEditaCondicao
           this.eCondicao.Text = UDados.Units.UDados.RCondicoes["Condicao"].ToString();
           // The stored rate is shown with four decimals; a value that cannot be parsed is shown as
           // 0.0000, which saving will then reject.
-          this.eTaxa.Text = Borland.Vcl.Units.SysUtils.Format("%.4f",new object[] { Borland.Vcl.Units.SysUtils.StrToFloatDef(UDados.Units.UDados.RCondicoes["Taxa"].ToString(),Convert.ToDouble(0)) });
+          this.eTaxa.Text = Borland.Vcl.Units.SysUtils.Format("%.4f",new object[] { Borland.Vcl.Units.SysUtils.StrToFloatDef(UDados.Units.UDados.RCondicoes["Taxa"].ToString(),0.0) });
           this.eVendor.Checked = Borland.Vcl.Units.SysUtils.StrToBoolDef(UDados.Units.UDados.RCondicoes["Vendor"].ToString(), false, false);
           this.eEspecial.Checked = Borland.Vcl.Units.SysUtils.StrToBoolDef(UDados.Units.UDados.RCondicoes["Especial"].ToString(), false, false);
         }
@@ -238,7 +238,7 @@ namespace UEditaCondicao
             UDados.Units.UDados.RCondicoes["Condicao"] = this.eCondicao.Text;
             // ValidaRegistro has already proved this text parses to a value above zero, so the 0
             // default is not reached here.
-            UDados.Units.UDados.RCondicoes["Taxa"] = Borland.Vcl.Units.SysUtils.StrToFloatDef(this.eTaxa.Text,Convert.ToDouble(0));
+            UDados.Units.UDados.RCondicoes["Taxa"] = Borland.Vcl.Units.SysUtils.StrToFloatDef(this.eTaxa.Text,0.0);
             UDados.Units.UDados.RCondicoes["Vendor"] = this.eVendor.Checked;
             UDados.Units.UDados.RCondicoes["Especial"] = this.eEspecial.Checked;
             if (UEditaCondicao.Units.UEditaCondicao.isAdding == true)
@@ -333,27 +333,25 @@ namespace UEditaCondicao
     /// </summary>
     internal bool ValidaRegistro()
     {
-      bool Result = false;
-      bool wOk = true;
-      if(wOk == true && this.eCodigo.Text == "")
+      bool Result = true;
+      if(Result == true && this.eCodigo.Text == "")
       {
         System.Windows.Forms.MessageBox.Show("Código inválido!", "Erro");
-        wOk = false;
+        Result = false;
       }
-      if(wOk == true && this.eCondicao.Text == "")
+      if(Result == true && this.eCondicao.Text == "")
       {
         System.Windows.Forms.MessageBox.Show("Condição inválida!", "Erro");
-        wOk = false;
+        Result = false;
       }
-      if(wOk == true)
+      if(Result == true)
       {
         if(Borland.Vcl.Units.SysUtils.TryStrToFloat(this.eTaxa.Text,out UDados.Units.UDados.dValue) == false || UDados.Units.UDados.dValue <= 0)
         {
           System.Windows.Forms.MessageBox.Show("Taxa inválida!", "Erro");
-          wOk = false;
+          Result = false;
         }
       }
-      Result = wOk;
       return Result;
     }
     #endregion
@@ -364,11 +362,7 @@ namespace UEditaCondicao
     /// </summary>
     internal bool PodeExcluir()
     {
-      bool Result = false;
-      bool wOk = true;
-
-      Result = wOk;
-      return Result;
+      return true;
     }
     #endregion
     #endregion

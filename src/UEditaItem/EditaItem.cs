@@ -500,7 +500,6 @@ namespace UEditaItem
 							UListaProdutos.ListaProdutos FormListaProdutos = new UListaProdutos.ListaProdutos();
 							FormListaProdutos.ShowDialog();
 							FormListaProdutos.Dispose();
-							FormListaProdutos = null;
 						}
 						// SE UM PRODUTO FOI ESCOLHIDO:
 						if (Borland.Delphi.Units.System.ff(UDados.Units.UDados.ProdutoEU, "") != 0)
@@ -652,10 +651,10 @@ namespace UEditaItem
 						ePrecoCaixa.Text = Borland.Vcl.Units.SysUtils.Format("%.2f", new object[] {Borland.Vcl.Units.SysUtils.StrToFloatDef(ePrecoBase.Text, 0.000000)*(1-(Borland.Vcl.Units.SysUtils.StrToFloatDef(eDesconto.Text, 0.000000)/100))});
 						// The per-box quantity falls back to 1 when the field does not parse. It
 						// is 0 when the product is not found at all.
-						int iTemp0 = (UDados.Units.UDados.ProcuraProduto(eProduto.Text)) ? Borland.Vcl.Units.SysUtils.StrToIntDef(UDados.Units.UDados.RProdutos["QuantidadeCaixa"].ToString(), 1) : 0;
+						int quantidadeCaixa = (UDados.Units.UDados.ProcuraProduto(eProduto.Text)) ? Borland.Vcl.Units.SysUtils.StrToIntDef(UDados.Units.UDados.RProdutos["QuantidadeCaixa"].ToString(), 1) : 0;
 					// The box price passes through float before becoming Decimal. The value is
 					// formatted to two places afterwards.
-					ePrecoUnitario.Text = Borland.Vcl.Units.SysUtils.Format("%.2f", new object[] {UDados.Units.UDados.CalculaPrecoUnidade(new Decimal((float) Borland.Vcl.Units.SysUtils.StrToFloatDef(ePrecoCaixa.Text, 0.000000)), iTemp0)});
+					ePrecoUnitario.Text = Borland.Vcl.Units.SysUtils.Format("%.2f", new object[] {UDados.Units.UDados.CalculaPrecoUnidade(new Decimal((float) Borland.Vcl.Units.SysUtils.StrToFloatDef(ePrecoCaixa.Text, 0.000000)), quantidadeCaixa)});
 					}
 
 		internal void FracionaCaixa()
@@ -741,8 +740,7 @@ namespace UEditaItem
 		/// </summary>
 		internal bool PodeExcluir()
 					{
-						bool Result = true;
-						return Result;
+						return true;
 					}
 				
 		public EditaItem()

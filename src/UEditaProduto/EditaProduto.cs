@@ -360,9 +360,7 @@ namespace UEditaProduto
                 // This normalises the typed quantity. For example, "007" becomes "7", and text
                 // that does not parse becomes "1", which keeps the later arithmetic from seeing
                 // bad input.
-                int QCaixa = SysUtils.StrToIntDef(this.eQuantidadeCaixa.Text, 1);
-                string st = System.Convert.ToString(QCaixa);
-                this.eQuantidadeCaixa.Text = st;
+                this.eQuantidadeCaixa.Text = System.Convert.ToString(SysUtils.StrToIntDef(this.eQuantidadeCaixa.Text, 1));
                 this.eFraciona.Enabled = (SysUtils.StrToIntDef(this.eQuantidadeCaixa.Text, 1) > 1);
                 // If the quantity drops to 1 or less, splitting is turned off so that the unit
                 // price and unit stock fields follow the checkbox.
@@ -444,7 +442,6 @@ namespace UEditaProduto
                 // valida todos os campos do registro antes de gravar
 
                 bool Result;
-                Boolean b;
                 decimal QuantCaixa;
                 decimal PrecoCaixa;
                 decimal PrecoUnidade;
@@ -466,8 +463,7 @@ namespace UEditaProduto
                 // validação da Descrição
                 if (Result)
                 {
-                    b = System.String.IsNullOrEmpty(eDescricao.Text);
-                    if (b == true)
+                    if (System.String.IsNullOrEmpty(eDescricao.Text))
                     {
                         MessageBox.Show("Descrição inválida!", "Erro");
                         Result = false;
@@ -573,9 +569,7 @@ namespace UEditaProduto
             /// </summary>
             internal Boolean PodeExcluir()
             {
-                bool Result;
-                Result = true;
-                return Result;
+                return true;
             }
 
             public EditaProduto()

@@ -195,7 +195,7 @@ namespace UFinalizaPedido {
 					UDados.Units.UDados.GravaPedidos();
 					UFinalizaPedido.Units.UFinalizaPedido.OkFim = true;
 				} catch (System.Exception ex) {
-					var E = (ex is RuntimeWrappedException) ? (Exception)((RuntimeWrappedException)ex).WrappedException : ex;
+					object E = (ex is RuntimeWrappedException) ? ((RuntimeWrappedException)ex).WrappedException : ex;
 					Borland.Delphi.Units.System.ev = E;
 					System.Windows.Forms.MessageBox.Show("Falha na gravação do registro!", "Erro");
 					Borland.Delphi.Units.System.ev = null;
@@ -236,9 +236,8 @@ namespace UFinalizaPedido {
 		/// Example: gross "200.00" with discount "5" gives "190.00".
 		/// </summary>
 		internal void CalculaPedido() {
-			double x = 0;
-			x = SysUtils.StrToFloatDef(eTotalBruto.Text,0) * (1 - SysUtils.StrToFloatDef(eDesconto.Text,0) / 100);
-			eTotalLiquido.Text = SysUtils.Format("%.2f", new object[] {x});
+			double liquido = SysUtils.StrToFloatDef(eTotalBruto.Text,0) * (1 - SysUtils.StrToFloatDef(eDesconto.Text,0) / 100);
+			eTotalLiquido.Text = SysUtils.Format("%.2f", new object[] {liquido});
 		}
 		
 		/// <summary>
@@ -246,8 +245,7 @@ namespace UFinalizaPedido {
 		/// first, so it is up to date even when validation fails.
 		/// </summary>
 		internal bool ValidaRegistro() {
-			bool result = false;
-			result = true;
+			bool result = true;
 			this.CalculaPedido();
 			if (result) {
 				if ((SysUtils.TryStrToFloat(this.eDesconto.Text, out UDados.Units.UDados.dValue) == false || UDados.Units.UDados.dValue < 0 || UDados.Units.UDados.dValue > 100)) {
@@ -270,8 +268,7 @@ namespace UFinalizaPedido {
 		public System.Drawing.Size AutoScaleBaseSize {
 			
 			get {
-				object helper = Garvezo.WindowsCE.FormHelper.get_AutoScaleBaseSize(this);
-				return (System.Drawing.Size)helper;
+				return Garvezo.WindowsCE.FormHelper.get_AutoScaleBaseSize(this);
 			}
 			
 			[param: In()]

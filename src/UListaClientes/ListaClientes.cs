@@ -162,21 +162,15 @@ namespace UListaClientes
 				UDados.Units.UDados.MaxLen = (int)UDados.Units.UDados.RParametros["LargCodCliente"];
 				if (UDados.Units.UDados.MaxLen > 0)
 				{
-					int i = UDados.Units.UDados.MaxLen;
-					string s = System.Convert.ToString(i);
 					// Builds a Delphi-style format such as "%.6d" for LargCodCliente 6, so last
 					// code "41" becomes "000042". A code already longer than the width is not
 					// truncated.
-					string fmt = "%." + s + "d";
-					object[] argsarray = new object[1];
-					argsarray[0] = Borland.Vcl.Units.SysUtils.StrToInt(UDados.Units.UDados.NewId) + 1;
-					UDados.Units.UDados.NewId = Borland.Vcl.Units.SysUtils.Format(fmt, argsarray);
+					string fmt = "%." + System.Convert.ToString(UDados.Units.UDados.MaxLen) + "d";
+					UDados.Units.UDados.NewId = Borland.Vcl.Units.SysUtils.Format(fmt, new object[] {Borland.Vcl.Units.SysUtils.StrToInt(UDados.Units.UDados.NewId) + 1});
 				}
 				else
 				{
-					int i = Borland.Vcl.Units.SysUtils.StrToInt(UDados.Units.UDados.NewId) + 1;
-					string s = System.Convert.ToString(i);
-					UDados.Units.UDados.NewId = s;
+					UDados.Units.UDados.NewId = System.Convert.ToString(Borland.Vcl.Units.SysUtils.StrToInt(UDados.Units.UDados.NewId) + 1);
 				}
 			}
 			else
@@ -188,12 +182,9 @@ namespace UListaClientes
 			// An empty ClienteEU tells the edit form that this is a new client rather than an
 			// edit.
 			UDados.Units.UDados.ClienteEU = "";
-			{
-				UEditaCliente.EditaCliente eCliente;
-				eCliente = new UEditaCliente.EditaCliente();
-				eCliente.ShowDialog();
-				eCliente.Dispose();
-			}
+			UEditaCliente.EditaCliente fCliente = new UEditaCliente.EditaCliente();
+			fCliente.ShowDialog();
+			fCliente.Dispose();
 			DataGrid1.DataSource = UDados.Units.UDados.VClientes;
 			DataGrid1.Refresh();
 		}
@@ -216,10 +207,9 @@ namespace UListaClientes
 					}
 					else
 					{
-						UEditaCliente.EditaCliente eCliente;
-						eCliente = new UEditaCliente.EditaCliente();
-						eCliente.ShowDialog();
-						eCliente.Dispose();
+						UEditaCliente.EditaCliente fCliente = new UEditaCliente.EditaCliente();
+						fCliente.ShowDialog();
+						fCliente.Dispose();
 						DataGrid1.DataSource = UDados.Units.UDados.VClientes;
 						DataGrid1.Refresh();
 					}
@@ -230,7 +220,7 @@ namespace UListaClientes
 		private void bProcurar_Click(object sender, System.EventArgs e)
 		{
 			UDados.Units.UDados.fFound = false;
-			bool LocInci = true;
+			bool editar = true;
 			if (Borland.Delphi.Units.System.ff(Borland.Vcl.Units.SysUtils.Trim(eChave.Text), "") != 0)
 			{
 				// First tries an exact primary-key match on the typed text, treated as a client
@@ -240,20 +230,14 @@ namespace UListaClientes
 				{
 					try
 					{
-						{
-							System.Data.DataRow[] oRows;
-							string s;
-							string s1;
-							// Falls back to a substring match on the name; the typed text is
-							// quoted but wildcard characters in it are passed through to LIKE.
-							s = "%" + eChave.Text + "%";
-							s1 = Borland.Vcl.Units.SysUtils.QuotedStr(s, '\'');
-							oRows = UDados.Units.UDados.TClientes.Select("Nome LIKE " + s1 + "");
-							// With no match this indexing throws, and the catch leaves RClientes
-							// null so the search reports not found.
-							UDados.Units.UDados.RClientes = oRows[0];
-							LocInci = false;
-						}
+						// Falls back to a substring match on the name; the typed text is
+						// quoted but wildcard characters in it are passed through to LIKE.
+						string filtro = Borland.Vcl.Units.SysUtils.QuotedStr("%" + eChave.Text + "%", '\'');
+						System.Data.DataRow[] linhas = UDados.Units.UDados.TClientes.Select("Nome LIKE " + filtro + "");
+						// With no match this indexing throws, and the catch leaves RClientes
+						// null so the search reports not found.
+						UDados.Units.UDados.RClientes = linhas[0];
+						editar = false;
 					}
 					catch (System.Exception err)
 					{
@@ -286,7 +270,7 @@ namespace UListaClientes
 						UDados.Units.UDados.fFound = false;
 					}
 				}
-				if (UDados.Units.UDados.fFound && LocInci)
+				if (UDados.Units.UDados.fFound && editar)
 				{
 					this.DataGrid1_Click(sender, e);
 				}

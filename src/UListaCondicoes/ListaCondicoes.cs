@@ -71,11 +71,6 @@ namespace UListaCondicoes {
 		
 		private void bNOVO_Click(object sender, System.EventArgs e) 
 		{
-			int proximo;
-			int largura;
-			int numero;
-			
-			string texto;
 			UDados.Units.UDados.AbreParametros();
 			//Verifica se é para Gerar Codigo da Condicao
 			if (((bool) UDados.Units.UDados.RParametros["AutoCodCondicao"])) 
@@ -88,7 +83,7 @@ namespace UListaCondicoes {
 					UDados.Units.UDados.RCondicoes = UDados.Units.UDados.TCondicoes.Rows[UDados.Units.UDados.TCondicoes.Rows.Count - 1];
 					if (UDados.Units.UDados.RCondicoes != null) 
 					{
-						UDados.Units.UDados.NewId = ((object) UDados.Units.UDados.RCondicoes["Codigo"]).ToString();
+						UDados.Units.UDados.NewId = UDados.Units.UDados.RCondicoes["Codigo"].ToString();
 					}
 				}
 				else 
@@ -98,28 +93,20 @@ namespace UListaCondicoes {
 					UDados.Units.UDados.NewId = "0";
 				}
 				//Verifica o Numero de Digitos que o codigo deve ter  
-				UDados.Units.UDados.MaxLen = (int) ((object) UDados.Units.UDados.RParametros["LargCodCondicao"]);
+				UDados.Units.UDados.MaxLen = (int) UDados.Units.UDados.RParametros["LargCodCondicao"];
 				if (UDados.Units.UDados.MaxLen > 0) 
 				{
-					largura = UDados.Units.UDados.MaxLen;
-					numero = Borland.Vcl.Units.SysUtils.StrToInt(UDados.Units.UDados.NewId) + 1;
+					int numero = Borland.Vcl.Units.SysUtils.StrToInt(UDados.Units.UDados.NewId) + 1;
 					//Preenche com Zeros a Esquerda
-					texto = System.Convert.ToString(largura);
-					string formato;
-					formato = "%." + texto + "d";
-					object[] args = new object[1];
-					args[0] = numero;
+					string formato = "%." + System.Convert.ToString(UDados.Units.UDados.MaxLen) + "d";
 					// Pads the next number with leading zeros to LargCodCondicao digits; the last
 					// code "00041" at width 5 gives 42, formatted with "%.5d" as "00042". A number
 					// wider than the width is not cut.
-					UDados.Units.UDados.NewId = Borland.Vcl.Units.SysUtils.Format(formato, args);
+					UDados.Units.UDados.NewId = Borland.Vcl.Units.SysUtils.Format(formato, new object[] {numero});
 				}
 				else 
 				{
-					proximo = Borland.Vcl.Units.SysUtils.StrToInt(UDados.Units.UDados.NewId) + 1;
-					numero = proximo;
-					texto = System.Convert.ToString(numero);
-					UDados.Units.UDados.NewId = texto;
+					UDados.Units.UDados.NewId = System.Convert.ToString(Borland.Vcl.Units.SysUtils.StrToInt(UDados.Units.UDados.NewId) + 1);
 				}
 			}
 			else 
@@ -131,10 +118,9 @@ namespace UListaCondicoes {
 			// CondicaoEU is cleared before the editor opens, so no previously picked condition
 			// carries into the new record.
 			UDados.Units.UDados.CondicaoEU = "";
-			UEditaCondicao.EditaCondicao TmpIndice;
-			TmpIndice = new UEditaCondicao.EditaCondicao();
-			TmpIndice.ShowDialog();
-			TmpIndice.Dispose();
+			UEditaCondicao.EditaCondicao fCondicao = new UEditaCondicao.EditaCondicao();
+			fCondicao.ShowDialog();
+			fCondicao.Dispose();
 			RefreshView();
 		}
 		
@@ -146,7 +132,7 @@ namespace UListaCondicoes {
 				//Seleciona a Linha Atual
 				gTabela.Select(gTabela.CurrentRowIndex);
 				//Pega o Codigo da Condicao Selecionada
-				UDados.Units.UDados.CondicaoEU = ((object) gTabela[gTabela.CurrentRowIndex, 3]).ToString();
+				UDados.Units.UDados.CondicaoEU = gTabela[gTabela.CurrentRowIndex, 3].ToString();
 				//Procura a Condicao no Grid do SQL
 				//Verifica se é para Fechar a Tela
 				if (UDados.Units.UDados.ProcuraCondicao(UDados.Units.UDados.CondicaoEU)) 
@@ -159,10 +145,9 @@ namespace UListaCondicoes {
 					}
 					else 
 					{
-						UEditaCondicao.EditaCondicao TmpIndice;
-						TmpIndice = new UEditaCondicao.EditaCondicao();
-						TmpIndice.ShowDialog();
-						TmpIndice.Dispose();
+						UEditaCondicao.EditaCondicao fCondicao = new UEditaCondicao.EditaCondicao();
+						fCondicao.ShowDialog();
+						fCondicao.Dispose();
 						RefreshView();
 					}
 				}
@@ -173,7 +158,7 @@ namespace UListaCondicoes {
 		{
 			UDados.Units.UDados.fFound = false;
 			//Aciona Evento OnClick do Grid ?
-			bool Ed = true;
+			bool editar = true;
 			if (Borland.Vcl.Units.SysUtils.Trim(eChave.Text) != "") 
 			{
 				//Verifica se é o Codigo da Condicao		
@@ -195,7 +180,7 @@ namespace UListaCondicoes {
 						// An empty result makes the index throw; the catch swallows it, so
 						// RCondicoes stays null and the not-found message is shown.
 						UDados.Units.UDados.RCondicoes = linhas[0];
-						Ed = false;
+						editar = false;
 					}
 					catch(System.Exception ex) 
 					{
@@ -216,7 +201,7 @@ namespace UListaCondicoes {
 						// DataView.Find searches on the view's sort key, so VTabela, which the grid
 						// shows, must be sorted by Condicao. Any exception here marks the search as
 						// not found.
-						gTabela.CurrentRowIndex = UDados.Units.UDados.VTabela.Find(((object) UDados.Units.UDados.RCondicoes["Condicao"]).ToString());
+						gTabela.CurrentRowIndex = UDados.Units.UDados.VTabela.Find(UDados.Units.UDados.RCondicoes["Condicao"].ToString());
 						gTabela.Select(gTabela.CurrentRowIndex);
 					}
 					catch(System.Exception ex) 
@@ -229,7 +214,7 @@ namespace UListaCondicoes {
 						}
 					}
 				}
-				if (UDados.Units.UDados.fFound & Ed) 
+				if (UDados.Units.UDados.fFound & editar) 
 				{
 					DataGrid1_Click(sender, e);
 				}
@@ -237,11 +222,7 @@ namespace UListaCondicoes {
 				{
 					if (!UDados.Units.UDados.fFound) 
 					{
-						string mensagem;
-						mensagem = "Registro [%s] não encontrado!";
-						object[] args = new object[1];
-						args[0] = eChave.Text;
-						System.Windows.Forms.MessageBox.Show(Borland.Vcl.Units.SysUtils.Format(mensagem, args), "Procura");
+						System.Windows.Forms.MessageBox.Show(Borland.Vcl.Units.SysUtils.Format("Registro [%s] não encontrado!", new object[] {eChave.Text}), "Procura");
 					}
 				}
 			}

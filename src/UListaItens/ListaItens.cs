@@ -105,9 +105,9 @@ namespace UListaItens {
 		/// </summary>
 		private void bNOVO_Click(System.Object sender, System.EventArgs e) {
 			UDados.Units.UDados.ProdutoEU = "";
-			var EditaItemForm1 = new UEditaItem.EditaItem();
-			EditaItemForm1.ShowDialog();
-			EditaItemForm1.Dispose();
+			var fItem = new UEditaItem.EditaItem();
+			fItem.ShowDialog();
+			fItem.Dispose();
 			this.RefreshView();
 		}
 		
@@ -122,9 +122,9 @@ namespace UListaItens {
 				if (UDados.Units.UDados.RItens != null) {
 					UDados.Units.UDados.ProdutoEU = UDados.Units.UDados.RItens["Produto"].ToString();
 				}
-				var EditaItemForm2 = new UEditaItem.EditaItem();
-				EditaItemForm2.ShowDialog();
-				EditaItemForm2.Dispose();
+				var fItem = new UEditaItem.EditaItem();
+				fItem.ShowDialog();
+				fItem.Dispose();
 				this.RefreshView();
 			}
 		}
@@ -159,9 +159,8 @@ namespace UListaItens {
 		/// </summary>
 		private void bProcurar_Click(System.Object sender, System.EventArgs e) {
 			bool editar = false;
-			string[] Vitens = new String[2];
+			string[] chaveItem = new String[2];
 			UDados.Units.UDados.fFound = false;
-			editar = false;
 			if (Borland.Delphi.Units.System.ff(SysUtils.Trim(eChave.Text), "") != 0) {
 				UDados.Units.UDados.RItens = UDados.Units.UDados.TItens.Rows.Find(new object[] {UDados.Units.UDados.PedidoEU, eChave.Text});
 				if (UDados.Units.UDados.RItens == null) {
@@ -176,7 +175,7 @@ namespace UListaItens {
 						UDados.Units.UDados.RItens = System.Array.Find(linhas, r => r["Pedido"].ToString() == UDados.Units.UDados.PedidoEU);
 						editar = false;
 					} catch (System.Exception ex) {
-						var E = (ex is RuntimeWrappedException) ? (Exception)((RuntimeWrappedException)ex).WrappedException : ex;
+						object E = (ex is RuntimeWrappedException) ? ((RuntimeWrappedException)ex).WrappedException : ex;
 						Borland.Delphi.Units.System.ev = E;
 						Borland.Delphi.Units.System.ev = null;
 					}
@@ -186,12 +185,12 @@ namespace UListaItens {
 					try {
 						// VItens is searched by the pair (Pedido, Produto), so its sort key must
 						// stay in that order for Find to locate the row.
-						Vitens[0] = UDados.Units.UDados.RItens["Pedido"].ToString();
-						Vitens[1] = UDados.Units.UDados.RItens["Produto"].ToString();
-						gTabela.CurrentRowIndex = UDados.Units.UDados.VItens.Find(Vitens);
+						chaveItem[0] = UDados.Units.UDados.RItens["Pedido"].ToString();
+						chaveItem[1] = UDados.Units.UDados.RItens["Produto"].ToString();
+						gTabela.CurrentRowIndex = UDados.Units.UDados.VItens.Find(chaveItem);
 						gTabela.Select(gTabela.CurrentRowIndex);
 					} catch (System.Exception ex) {
-						var E = (ex is RuntimeWrappedException) ? (Exception)((RuntimeWrappedException)ex).WrappedException : ex;
+						object E = (ex is RuntimeWrappedException) ? ((RuntimeWrappedException)ex).WrappedException : ex;
 						Borland.Delphi.Units.System.ev = E;
 						UDados.Units.UDados.fFound = false;
 						Borland.Delphi.Units.System.ev = null;
@@ -262,7 +261,7 @@ namespace UListaItens {
 				gTabela.TableStyles.Add(STabela);
 				gTabela.Refresh();
 			} catch (System.Exception ex) {
-				var E = (ex is RuntimeWrappedException) ? (Exception)((RuntimeWrappedException)ex).WrappedException : ex;
+				object E = (ex is RuntimeWrappedException) ? ((RuntimeWrappedException)ex).WrappedException : ex;
 				Borland.Delphi.Units.System.ev = E;
 				Borland.Delphi.Units.System.ev = null;
 			}
@@ -286,8 +285,7 @@ namespace UListaItens {
 		public System.Drawing.Size AutoScaleBaseSize {
 			
 			get {
-				object helper = Garvezo.WindowsCE.FormHelper.get_AutoScaleBaseSize(this);
-				return (System.Drawing.Size)helper;
+				return Garvezo.WindowsCE.FormHelper.get_AutoScaleBaseSize(this);
 			}
 			
 			[param: In()]

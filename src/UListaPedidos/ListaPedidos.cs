@@ -134,8 +134,6 @@ namespace UListaPedidos
 		
 		private void DataGrid1_Click(object sender, System.EventArgs e)
 		{
-			UEditaPedido.EditaPedido f;
-			
 			// With an empty table there is no row to open, so the click does nothing.
 			if (UDados.Units.UDados.VTabela.Count != 0)
 			{
@@ -145,26 +143,24 @@ namespace UListaPedidos
 				UDados.Units.UDados.RPedidos = UDados.Units.UDados.VPedidos[this.gTabela.CurrentRowIndex].Row;
 				if (UDados.Units.UDados.RPedidos != null)
 				{
-					UDados.Units.UDados.PedidoEU = ((object) UDados.Units.UDados.RPedidos["Numero"]).ToString();
+					UDados.Units.UDados.PedidoEU = UDados.Units.UDados.RPedidos["Numero"].ToString();
 				}
-				f = new UEditaPedido.EditaPedido();
-				f.ShowDialog();
-				f.Dispose();
+				UEditaPedido.EditaPedido fPedido = new UEditaPedido.EditaPedido();
+				fPedido.ShowDialog();
+				fPedido.Dispose();
 				this.RefreshView();
 			}
 		}
 		
 		private void bNOVO_Click(object sender, System.EventArgs e)
 		{
-			UEditaPedido.EditaPedido f;
-			
 			UDados.Units.UDados.ProximoPedido();
 			// An empty number tells the edit screen this is a new order rather than an existing
 			// one.
 			UDados.Units.UDados.PedidoEU = "";
-			f = new UEditaPedido.EditaPedido();
-			f.ShowDialog();
-			f.Dispose();
+			UEditaPedido.EditaPedido fPedido = new UEditaPedido.EditaPedido();
+			fPedido.ShowDialog();
+			fPedido.Dispose();
 			this.RefreshView();
 		}
 		
@@ -172,10 +168,9 @@ namespace UListaPedidos
 		{
 			// Stays true only when the order was found by exact number; a name match clears it, so
 			// only an exact hit opens the order directly.
-			bool fNaoAchou = false;
+			bool editar = true;
 			
 			UDados.Units.UDados.fFound = false;
-			fNaoAchou = true;
 			if (!string.IsNullOrEmpty(Borland.Vcl.Units.SysUtils.Trim(this.eChave.Text)))
 			{
 				// The key is looked up first as a primary key, then as part of the customer name.
@@ -183,14 +178,12 @@ namespace UListaPedidos
 				if (UDados.Units.UDados.RPedidos == null)
 				{
 					try {
-						DataRow[] j;
-						string s = "%"+this.eChave.Text+"%";
-						string q = Borland.Vcl.Units.SysUtils.QuotedStr(s, '\'');
+						string filtro = Borland.Vcl.Units.SysUtils.QuotedStr("%"+this.eChave.Text+"%", '\'');
 						// Wraps the text in percent signs so that, for example, "Silva" matches
 						// any name containing it; the first match is used.
-						j = UDados.Units.UDados.TPedidos.Select("Nome LIKE "+q+"");
-						UDados.Units.UDados.RPedidos = j[0];
-						fNaoAchou = false;
+						DataRow[] linhas = UDados.Units.UDados.TPedidos.Select("Nome LIKE "+filtro+"");
+						UDados.Units.UDados.RPedidos = linhas[0];
+						editar = false;
 					} catch (Exception ex) {
 						object ObjectException;
 						if (ex is RuntimeWrappedException)
@@ -209,7 +202,7 @@ namespace UListaPedidos
 					try {
 						// Positions the grid by number in the view, which is sorted by number; if
 						// that lookup fails the record counts as not found.
-						this.gTabela.CurrentRowIndex = UDados.Units.UDados.VPedidos.Find(((object) UDados.Units.UDados.RPedidos["Numero"]).ToString());
+						this.gTabela.CurrentRowIndex = UDados.Units.UDados.VPedidos.Find(UDados.Units.UDados.RPedidos["Numero"].ToString());
 						this.gTabela.Select(this.gTabela.CurrentRowIndex);
 					} catch (Exception ex) {
 						object ObjectException;
@@ -225,7 +218,7 @@ namespace UListaPedidos
 				}
 				// A name match only moves the grid selection; the order opens only on an exact
 				// number match.
-				if (UDados.Units.UDados.fFound & fNaoAchou)
+				if (UDados.Units.UDados.fFound & editar)
 				{
 					this.DataGrid1_Click(sender,e);
 				} else if (!UDados.Units.UDados.fFound)
@@ -267,34 +260,34 @@ namespace UListaPedidos
 				// are not applied.
 				TextBoxTableStyle.MappingName = "Pedidos";
 				TextBoxColumnStyle = new DataGridTextBoxColumn();
-				(TextBoxColumnStyle).HeaderText = "Número";
-				(TextBoxColumnStyle).MappingName = "Numero";
+				TextBoxColumnStyle.HeaderText = "Número";
+				TextBoxColumnStyle.MappingName = "Numero";
 				TextBoxTableStyle.GridColumnStyles.Add(TextBoxColumnStyle);
 				// Each column style is freed right after being added, and the next style is a
 				// fresh object.
 				TObjectHelper.Free(TextBoxColumnStyle);
 				TextBoxColumnStyle = new DataGridTextBoxColumn();
-				(TextBoxColumnStyle).HeaderText = "Data";
-				(TextBoxColumnStyle).MappingName = "Data";
-				(TextBoxColumnStyle).Width = 65;
+				TextBoxColumnStyle.HeaderText = "Data";
+				TextBoxColumnStyle.MappingName = "Data";
+				TextBoxColumnStyle.Width = 65;
 				TextBoxTableStyle.GridColumnStyles.Add(TextBoxColumnStyle);
 				TObjectHelper.Free(TextBoxColumnStyle);
 				TextBoxColumnStyle = new DataGridTextBoxColumn();
-				(TextBoxColumnStyle).HeaderText = "Cliente";
-				(TextBoxColumnStyle).MappingName = "Nome";
-				(TextBoxColumnStyle).Width = 150;
+				TextBoxColumnStyle.HeaderText = "Cliente";
+				TextBoxColumnStyle.MappingName = "Nome";
+				TextBoxColumnStyle.Width = 150;
 				TextBoxTableStyle.GridColumnStyles.Add(TextBoxColumnStyle);
 				TObjectHelper.Free(TextBoxColumnStyle);
 				TextBoxColumnStyle = new DataGridTextBoxColumn();
-				(TextBoxColumnStyle).HeaderText = "Condição";
-				(TextBoxColumnStyle).MappingName = "Descricao";
-				(TextBoxColumnStyle).Width = 100;
+				TextBoxColumnStyle.HeaderText = "Condição";
+				TextBoxColumnStyle.MappingName = "Descricao";
+				TextBoxColumnStyle.Width = 100;
 				TextBoxTableStyle.GridColumnStyles.Add(TextBoxColumnStyle);
 				TObjectHelper.Free(TextBoxColumnStyle);
 				TextBoxColumnStyle = new DataGridTextBoxColumn();
-				(TextBoxColumnStyle).HeaderText = "Total";
-				(TextBoxColumnStyle).MappingName = "TotalFmt";
-				(TextBoxColumnStyle).Width = 70;
+				TextBoxColumnStyle.HeaderText = "Total";
+				TextBoxColumnStyle.MappingName = "TotalFmt";
+				TextBoxColumnStyle.Width = 70;
 				TextBoxTableStyle.GridColumnStyles.Add(TextBoxColumnStyle);
 				TObjectHelper.Free(TextBoxColumnStyle);
 				this.gTabela.TableStyles.Add(TextBoxTableStyle);
@@ -314,10 +307,10 @@ namespace UListaPedidos
 			this.gTabela.Visible = true;
 			// The search box shows only when the list is longer than one grid page and the user is
 			// not a client; otherwise it stays hidden.
-			this.eChave.Visible = (UDados.Units.UDados.VTabela.Count<=UDados.Units.UDados.MaxGridViewItemsPerPage || UDados.Units.UDados.isClient)?( (0)!=0 ):( (0)==0 );
+			this.eChave.Visible = !(UDados.Units.UDados.VTabela.Count<=UDados.Units.UDados.MaxGridViewItemsPerPage || UDados.Units.UDados.isClient);
 			// Uses the same condition as the search box, so the two always appear and disappear
 			// together.
-			this.bProcurar.Visible = (UDados.Units.UDados.VTabela.Count<=UDados.Units.UDados.MaxGridViewItemsPerPage || UDados.Units.UDados.isClient)?( (0)!=0 ):( (0)==0 );
+			this.bProcurar.Visible = !(UDados.Units.UDados.VTabela.Count<=UDados.Units.UDados.MaxGridViewItemsPerPage || UDados.Units.UDados.isClient);
 		}
 	
 

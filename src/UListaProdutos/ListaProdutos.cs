@@ -148,65 +148,65 @@ namespace UListaProdutos
 
 			try
 			{
-				System.Windows.Forms.DataGridTableStyle S = new System.Windows.Forms.DataGridTableStyle();
+				System.Windows.Forms.DataGridTableStyle tstyle = new System.Windows.Forms.DataGridTableStyle();
 				// Must equal the bound table name, or the grid ignores these styles and shows
 				// default columns.
-				S.MappingName = "Produtos";
+				tstyle.MappingName = "Produtos";
 	      		
-				System.Windows.Forms.DataGridTextBoxColumn oDataGridTextBoxColumn = new System.Windows.Forms.DataGridTextBoxColumn();
-				oDataGridTextBoxColumn.HeaderText = "Descrição";
-				oDataGridTextBoxColumn.MappingName = "Descricao";
-				oDataGridTextBoxColumn.Width = 195;
-				S.GridColumnStyles.Add(oDataGridTextBoxColumn);
-				Borland.Delphi.TObjectHelper.Free(oDataGridTextBoxColumn);
+				System.Windows.Forms.DataGridTextBoxColumn cstyle = new System.Windows.Forms.DataGridTextBoxColumn();
+				cstyle.HeaderText = "Descrição";
+				cstyle.MappingName = "Descricao";
+				cstyle.Width = 195;
+				tstyle.GridColumnStyles.Add(cstyle);
+				Borland.Delphi.TObjectHelper.Free(cstyle);
 
-				System.Windows.Forms.DataGridTextBoxColumn S1 = new System.Windows.Forms.DataGridTextBoxColumn();
-				S1.HeaderText = "Código";
-				S1.MappingName = "Codigo";
-				S1.Width = 124;
-				S.GridColumnStyles.Add(S1);
-				Borland.Delphi.TObjectHelper.Free(S1);
+				cstyle = new System.Windows.Forms.DataGridTextBoxColumn();
+				cstyle.HeaderText = "Código";
+				cstyle.MappingName = "Codigo";
+				cstyle.Width = 124;
+				tstyle.GridColumnStyles.Add(cstyle);
+				Borland.Delphi.TObjectHelper.Free(cstyle);
 
-				System.Windows.Forms.DataGridTextBoxColumn S2 = new System.Windows.Forms.DataGridTextBoxColumn();
-				S2.HeaderText = "Embalagem";
-				S2.MappingName = "Embalagem";
-				S2.Width = 70;
-				S.GridColumnStyles.Add(S2);
-				Borland.Delphi.TObjectHelper.Free(S2);
+				cstyle = new System.Windows.Forms.DataGridTextBoxColumn();
+				cstyle.HeaderText = "Embalagem";
+				cstyle.MappingName = "Embalagem";
+				cstyle.Width = 70;
+				tstyle.GridColumnStyles.Add(cstyle);
+				Borland.Delphi.TObjectHelper.Free(cstyle);
 
-				System.Windows.Forms.DataGridTextBoxColumn S3 = new System.Windows.Forms.DataGridTextBoxColumn();
-				S3.HeaderText = "Qtd/Cx";
-				S3.MappingName = "QuantidadeCaixa";
-				S3.Width = 50;
-				S.GridColumnStyles.Add(S3);
-				Borland.Delphi.TObjectHelper.Free(S3);
+				cstyle = new System.Windows.Forms.DataGridTextBoxColumn();
+				cstyle.HeaderText = "Qtd/Cx";
+				cstyle.MappingName = "QuantidadeCaixa";
+				cstyle.Width = 50;
+				tstyle.GridColumnStyles.Add(cstyle);
+				Borland.Delphi.TObjectHelper.Free(cstyle);
 
-				System.Windows.Forms.DataGridTextBoxColumn S4 = new System.Windows.Forms.DataGridTextBoxColumn();
-				S4.HeaderText = "Situação";
-				S4.MappingName = "Situacao";
-				S4.Width = 60;
-				S.GridColumnStyles.Add(S4);
-				Borland.Delphi.TObjectHelper.Free(S4);
+				cstyle = new System.Windows.Forms.DataGridTextBoxColumn();
+				cstyle.HeaderText = "Situação";
+				cstyle.MappingName = "Situacao";
+				cstyle.Width = 60;
+				tstyle.GridColumnStyles.Add(cstyle);
+				Borland.Delphi.TObjectHelper.Free(cstyle);
       	
 				// The stock column exists only when stock control is on. It has no set width, so
 				// it takes the grid default.
 				if ((bool)UDados.Units.UDados.RParametros["ControlaEstoque"])
 				{
-					System.Windows.Forms.DataGridTextBoxColumn S5 = new System.Windows.Forms.DataGridTextBoxColumn();
-					S5.HeaderText = "Caixas";
-					S5.MappingName = "EstoqueCaixas";
-					S.GridColumnStyles.Add(S5);
-					Borland.Delphi.TObjectHelper.Free(S5);
+					cstyle = new System.Windows.Forms.DataGridTextBoxColumn();
+					cstyle.HeaderText = "Caixas";
+					cstyle.MappingName = "EstoqueCaixas";
+					tstyle.GridColumnStyles.Add(cstyle);
+					Borland.Delphi.TObjectHelper.Free(cstyle);
 				}
       	
-				this.DataGrid1.TableStyles.Add(S);
+				this.DataGrid1.TableStyles.Add(tstyle);
 				this.DataGrid1.Refresh();
 			}
-			catch (System.Exception ev)
+			catch (System.Exception err)
 			{
-				object e0 = (ev is System.Runtime.CompilerServices.RuntimeWrappedException) ? 
-  					((System.Runtime.CompilerServices.RuntimeWrappedException)ev).WrappedException : ev;
-  				Borland.Delphi.Units.System.ev = e0;
+				object E = (err is System.Runtime.CompilerServices.RuntimeWrappedException) ? 
+  					((System.Runtime.CompilerServices.RuntimeWrappedException)err).WrappedException : err;
+  				Borland.Delphi.Units.System.ev = E;
   
 				Borland.Delphi.Units.System.ev = null;
 			}
@@ -243,22 +243,15 @@ namespace UListaProdutos
 				UDados.Units.UDados.MaxLen=(int)UDados.Units.UDados.RParametros["LargCodProduto"];
 				if (UDados.Units.UDados.MaxLen>0)
 				{
-					int a2 = UDados.Units.UDados.MaxLen;
-					string b1=System.Convert.ToString(a2);
-					{
-						string S= ("%." + b1).ToString() + "d";
-						// Zero-pads the incremented code to LargCodProduto digits. With width 5
-						// and last code "00041", "%.5d" turns 42 into "00042". Non-numeric codes
-						// make StrToInt throw here.
-						System.Object[] S1 = new System.Object[] {Borland.Vcl.Units.SysUtils.StrToInt(UDados.Units.UDados.NewId) + 1};
-						UDados.Units.UDados.NewId=Borland.Vcl.Units.SysUtils.Format(S,S1);
-					}
+					// Zero-pads the incremented code to LargCodProduto digits. With width 5
+					// and last code "00041", "%.5d" turns 42 into "00042". Non-numeric codes
+					// make StrToInt throw here.
+					string formato = "%." + System.Convert.ToString(UDados.Units.UDados.MaxLen) + "d";
+					UDados.Units.UDados.NewId=Borland.Vcl.Units.SysUtils.Format(formato, new System.Object[] {Borland.Vcl.Units.SysUtils.StrToInt(UDados.Units.UDados.NewId) + 1});
 				}
 				else
 				{
-					int a3 = Borland.Vcl.Units.SysUtils.StrToInt(UDados.Units.UDados.NewId) + 1;
-					string b2=System.Convert.ToString(a3);
-					UDados.Units.UDados.NewId=b2;
+					UDados.Units.UDados.NewId=System.Convert.ToString(Borland.Vcl.Units.SysUtils.StrToInt(UDados.Units.UDados.NewId) + 1);
 				}
 			}
 			else
@@ -269,9 +262,9 @@ namespace UListaProdutos
 			// Cleared so the editor is not left holding the product picked earlier in the grid.
 			UDados.Units.UDados.ProdutoEU="";
       
-			UEditaProduto.EditaProduto c = new UEditaProduto.EditaProduto();
-			c.ShowDialog();
-			c.Dispose();
+			UEditaProduto.EditaProduto fProduto = new UEditaProduto.EditaProduto();
+			fProduto.ShowDialog();
+			fProduto.Dispose();
 
 			this.DataGrid1.DataSource = UDados.Units.UDados.VProdutos;
 			this.DataGrid1.Refresh();
@@ -295,9 +288,9 @@ namespace UListaProdutos
 					}
 					else
 					{
-						UEditaProduto.EditaProduto a = new UEditaProduto.EditaProduto();
-						a.ShowDialog();
-						a.Dispose();
+						UEditaProduto.EditaProduto fProduto = new UEditaProduto.EditaProduto();
+						fProduto.ShowDialog();
+						fProduto.Dispose();
 
 						// Rebinding after the editor closes shows any rows it added or changed.
 						this.DataGrid1.DataSource = UDados.Units.UDados.VProdutos;
@@ -311,7 +304,7 @@ namespace UListaProdutos
 		{
 			UDados.Units.UDados.fFound=false;
 
-			bool a = true;
+			bool editar = true;
 			// Blank or all-space input does nothing, and no message is shown.
 			if (Borland.Delphi.Units.System.ff(Borland.Vcl.Units.SysUtils.Trim(this.eChave.Text),"") != 0)
 			{
@@ -325,20 +318,20 @@ namespace UListaProdutos
 					{
 						// QuotedStr doubles any quote typed by the user, so the text stays one
 						// literal inside the filter expression.
-						string a1 = Borland.Vcl.Units.SysUtils.QuotedStr("%"+ this.eChave.Text + "%", '\'');
-						System.Data.DataRow[] a2 = UDados.Units.UDados.TProdutos.Select("Descricao LIKE "+a1+"");
-						// When no description matches, a2 is empty and indexing it throws. The
+						string filtro = Borland.Vcl.Units.SysUtils.QuotedStr("%"+ this.eChave.Text + "%", '\'');
+						System.Data.DataRow[] linhas = UDados.Units.UDados.TProdutos.Select("Descricao LIKE "+filtro+"");
+						// When no description matches, linhas is empty and indexing it throws. The
 						// catch below leaves RProdutos null, which reports "not found".
-						UDados.Units.UDados.RProdutos = a2[0];
+						UDados.Units.UDados.RProdutos = linhas[0];
 						// A description match only moves the grid to the row. Only an exact code
 						// match goes on to open or pick the product.
-						a = false;
+						editar = false;
 					}
-					catch (System.Exception ev)
+					catch (System.Exception err)
 					{
-						object e1 = (ev is System.Runtime.CompilerServices.RuntimeWrappedException) ? 
-  													((System.Runtime.CompilerServices.RuntimeWrappedException)ev).WrappedException : ev;
-  										  					Borland.Delphi.Units.System.ev = e1;
+						object E = (err is System.Runtime.CompilerServices.RuntimeWrappedException) ? 
+  													((System.Runtime.CompilerServices.RuntimeWrappedException)err).WrappedException : err;
+  										  					Borland.Delphi.Units.System.ev = E;
   															Borland.Delphi.Units.System.ev = null;
 					}
 				}
@@ -359,17 +352,17 @@ namespace UListaProdutos
 							this.DataGrid1.Select(this.DataGrid1.CurrentRowIndex);
 						}
 					}
-					catch (System.Exception ev)
+					catch (System.Exception err)
 					{
-						object e2 = (ev is System.Runtime.CompilerServices.RuntimeWrappedException) ? 
-  													((System.Runtime.CompilerServices.RuntimeWrappedException)ev).WrappedException : ev;
-  										  					Borland.Delphi.Units.System.ev = e2;
+						object E = (err is System.Runtime.CompilerServices.RuntimeWrappedException) ? 
+  													((System.Runtime.CompilerServices.RuntimeWrappedException)err).WrappedException : err;
+  										  					Borland.Delphi.Units.System.ev = E;
 						UDados.Units.UDados.fFound = false;
   										  					Borland.Delphi.Units.System.ev = null;
 					}
 				}
 
-				if (UDados.Units.UDados.fFound && a)
+				if (UDados.Units.UDados.fFound && editar)
 				{
 					// Reuses the grid click so that a code hit opens the editor, or closes the
 					// list while ordering.
@@ -379,9 +372,7 @@ namespace UListaProdutos
 				{
 					if (!UDados.Units.UDados.fFound)
 					{
-						string S = "Registro [%s] não encontrado!";
-						System.Object[] S1 = new System.Object[] {this.eChave.Text};
-						System.Windows.Forms.MessageBox.Show(Borland.Vcl.Units.SysUtils.Format(S,S1), "Procura");
+						System.Windows.Forms.MessageBox.Show(Borland.Vcl.Units.SysUtils.Format("Registro [%s] não encontrado!", new System.Object[] {this.eChave.Text}), "Procura");
 					}
 				}
 			}

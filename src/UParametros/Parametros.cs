@@ -308,7 +308,7 @@ namespace UParametros {
             this.MinimizeBox = false;
             this.Name = "Parametros";
             this.Text = "Parâmetros";
-            this.Load += new System.EventHandler(this.Pedidos_Load);
+            this.Load += new System.EventHandler(this.Parametros_Load);
             this.ResumeLayout(false);
         }
         
@@ -317,7 +317,7 @@ namespace UParametros {
         /// width boxes keep their designer text ("TextBox1" and so on). That text fails
         /// ValidaRegistro, so saving stays blocked until the user types real widths.
         /// </summary>
-        private void Pedidos_Load(object sender, EventArgs e) {
+        private void Parametros_Load(object sender, EventArgs e) {
             UDados.Units.UDados.AbreParametros();
             // Saving is possible only when the open reported RegistroOk. Otherwise the form can
             // still be viewed but not written back.
@@ -377,10 +377,10 @@ namespace UParametros {
                 catch (System.Exception ex) {
                     // Non-Exception objects thrown from Delphi code arrive wrapped. They are
                     // unwrapped so the value set into ev is the object actually thrown.
-                    object e1 = ((ex is System.Runtime.CompilerServices.RuntimeWrappedException) ? ((System.Runtime.CompilerServices.RuntimeWrappedException)(ex)).WrappedException : ex);
+                    object E = ((ex is System.Runtime.CompilerServices.RuntimeWrappedException) ? ((System.Runtime.CompilerServices.RuntimeWrappedException)(ex)).WrappedException : ex);
                     // ev holds the current exception only while the message box is shown, and is
                     // cleared right after.
-                    Borland.Delphi.Units.System.ev = e1;
+                    Borland.Delphi.Units.System.ev = E;
                     System.Windows.Forms.MessageBox.Show("Parâmetros não foram gravados!", "Erro");
                     Borland.Delphi.Units.System.ev = null;
                 }

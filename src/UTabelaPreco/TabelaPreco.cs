@@ -24,9 +24,7 @@ namespace UTabelaPreco
 		{
 			get
 			{
-				Size result;
-				result = FormHelper.get_AutoScaleBaseSize(this);
-				return result;
+				return FormHelper.get_AutoScaleBaseSize(this);
 			}
 			[param: In]
 			set
