@@ -939,7 +939,6 @@ namespace UDados.Units
 		/// </summary>
 		public static System.Boolean ProcuraCliente(System.String Chave)
 		{
-			System.Boolean Result;
 			if (!AClientes)
 			{
 				AbreClientes();
@@ -966,23 +965,20 @@ namespace UDados.Units
 				fFound = RClientes != null;
 			}
 
-			Result = fFound;
-			return Result;
+			return fFound;
 		}
 		/// <summary>
 		/// Function
 		/// </summary>
 		public static System.String PegaCliente(System.String Chave)
 		{
-			System.String Result;
 			System.String theResult = "";
 			if (ProcuraCliente(Chave))
 			{
 				theResult = RClientes["Nome"].ToString();
 			}
 
-			Result = theResult;
-			return Result;
+			return theResult;
 		}
 		/// <summary>
 		/// Procedure
@@ -1092,7 +1088,6 @@ namespace UDados.Units
 		/// </summary>
 		public static System.Boolean ProcuraCondicao(System.String Chave)
 		{
-			System.Boolean Result;
 			if (!ACondicoes)
 			{
 				AbreCondicoes();
@@ -1115,23 +1110,20 @@ namespace UDados.Units
 				fFound = RCondicoes != null;
 			}
 
-			Result = fFound;
-			return Result;
+			return fFound;
 		}
 		/// <summary>
 		/// Function
 		/// </summary>
 		public static System.String PegaCondicao(System.String Chave)
 		{
-			System.String Result;
 			System.String theResult = "";
 			if (ProcuraCondicao(Chave))
 			{
 				theResult = RCondicoes["Condicao"].ToString();
 			}
 
-			Result = theResult;
-			return Result;
+			return theResult;
 		}
 		/// <summary>
 		/// Procedure
@@ -1251,7 +1243,6 @@ namespace UDados.Units
 		/// </summary>
 		public static System.Boolean ProcuraProduto(System.String Chave)
 		{
-			System.Boolean Result;
 			if (!AProdutos)
 			{
 				AbreProdutos();
@@ -1275,30 +1266,26 @@ namespace UDados.Units
 				fFound = RProdutos != null;
 			}
 
-			Result = fFound;
-			return Result;
+			return fFound;
 		}
 		/// <summary>
 		/// Function
 		/// </summary>
 		public static System.String PegaProduto(System.String Chave)
 		{
-			System.String Result;
 			System.String theResult = "";
 			if (ProcuraProduto(Chave))
 			{
 				theResult = RProdutos["Descricao"].ToString();
 			}
 
-			Result = theResult;
-			return Result;
+			return theResult;
 		}
 		/// <summary>
 		/// Function
 		/// </summary>
 		public static System.Decimal CalculaPrecoBase(System.String Produto, System.String Condicao)
 		{
-			System.Decimal Result;
 			System.Decimal thePrecoBase = 0;
 			if (ProcuraProduto(Produto))
 			{
@@ -1318,16 +1305,13 @@ namespace UDados.Units
 			// The round-trip through "%.2f" and StrToFloatDef uses the current locale's decimal
 			// separator. Any parse failure gives 0. The float cast can lose precision on large
 			// values.
-			System.Decimal theResult = new System.Decimal((float)SysUtils.StrToFloatDef(SysUtils.Format("%.2f", new System.Object[1] { thePrecoBase }), 0));
-			Result = theResult;
-			return Result;
+			return new System.Decimal((float)SysUtils.StrToFloatDef(SysUtils.Format("%.2f", new System.Object[1] { thePrecoBase }), 0));
 		}
 		/// <summary>
 		/// Function
 		/// </summary>
 		public static System.Decimal CalculaPrecoUnidade(System.Decimal PrecoCaixa, System.Int32 QuantidadeCaixa)
 		{
-			System.Decimal Result;
 			System.Decimal thePrecoUnidade = 0;
 			// A box of 1 returns the box price as it is, without rounding.
 			if (QuantidadeCaixa == 1)
@@ -1341,9 +1325,7 @@ namespace UDados.Units
 				thePrecoUnidade = new System.Decimal((float)SysUtils.StrToFloatDef(SysUtils.Format("%.2f", new System.Object[1] { thePrecoUnidade }), 0));
 			}
 
-			System.Decimal theResult = thePrecoUnidade;
-			Result = theResult;
-			return Result;
+			return thePrecoUnidade;
 		}
 		/// <summary>
 		/// Procedure
@@ -1488,8 +1470,6 @@ namespace UDados.Units
 		/// </summary>
 		public static void VisualPedidos()
 		{
-			System.String theCliente;
-			System.String theClienteAlt;
 			if (APedidos)
 			{
 				TObjectHelper.Free(VPedidos);
@@ -1498,11 +1478,9 @@ namespace UDados.Units
 			VPedidos = new DataView(TPedidos);
 			if (isClient)
 			{
-				theCliente = ClienteEU;
-				theClienteAlt = SysUtils.QuotedStr(theCliente, '\'');
 				// A client session sees only its own orders. QuotedStr doubles any embedded quote
 				// so the filter stays valid.
-				VPedidos.RowFilter = "Cliente = " + theClienteAlt + "";
+				VPedidos.RowFilter = "Cliente = " + SysUtils.QuotedStr(ClienteEU, '\'') + "";
 			}
 			else
 			{
@@ -1516,7 +1494,6 @@ namespace UDados.Units
 		/// </summary>
 		internal static System.Boolean ProcuraPedido(System.String Chave)
 		{
-			System.Boolean Result;
 			if (!APedidos)
 			{
 				AbrePedidos();
@@ -1540,8 +1517,7 @@ namespace UDados.Units
 				fFound = RPedidos != null;
 			}
 
-			Result = fFound;
-			return Result;
+			return fFound;
 		}
 		/// <summary>
 		/// Procedure
@@ -1565,8 +1541,6 @@ namespace UDados.Units
 		/// </summary>
 		public static void VisualItens()
 		{
-			System.String thePedido;
-			System.String thePedidoAlt;
 			if (APedidos)
 			{
 				TObjectHelper.Free(VItens);
@@ -1579,9 +1553,7 @@ namespace UDados.Units
 			// empty. Otherwise every item is shown.
 			if (RPedidos != null && System.String.CompareOrdinal(PedidoEU, "") != 0)
 			{
-				thePedido = PedidoEU;
-				thePedidoAlt = SysUtils.QuotedStr(thePedido, '\'');
-				VItens.RowFilter = "Pedido = " + thePedidoAlt + "";
+				VItens.RowFilter = "Pedido = " + SysUtils.QuotedStr(PedidoEU, '\'') + "";
 			}
 			else
 			{
@@ -1620,16 +1592,13 @@ namespace UDados.Units
 				MaxLen = (int)RParametros["LargNumPedido"];
 				if (MaxLen > 0)
 				{
-					System.String thesLen = System.Convert.ToString(MaxLen);
 					// A width of 6 turns "000041" into "000042"; "%.6d" pads with zeros and never
 					// truncates, so a number with more than 6 digits keeps its full length.
-					NewId = SysUtils.Format("%." + thesLen + "d", new System.Object[1] { SysUtils.StrToInt(NewId) + 1 });
+					NewId = SysUtils.Format("%." + System.Convert.ToString(MaxLen) + "d", new System.Object[1] { SysUtils.StrToInt(NewId) + 1 });
 				}
 				else
 				{
-					System.Int32 theiLen = SysUtils.StrToInt(NewId) + 1;
-					System.String thesLen = System.Convert.ToString(theiLen);
-					NewId = thesLen;
+					NewId = System.Convert.ToString(SysUtils.StrToInt(NewId) + 1);
 				}
 
 			}
@@ -1795,8 +1764,7 @@ namespace UDados.Units
 				TTabela.Columns["Preco"].DefaultValue = 0;
 				// The Preco expression embeds TaxaEU as text, written with the '.' decimal separator
 				// that an expression takes under every locale. TaxaEU must be set before the call.
-				double theTaxa = TaxaEU;
-				System.String theTaxaF = theTaxa.ToString("G15", CultureInfo.InvariantCulture);
+				System.String theTaxaF = TaxaEU.ToString("G15", CultureInfo.InvariantCulture);
 				TTabela.Columns["Preco"].Expression = "PrecoCaixa*" + theTaxaF + "";
 				TTabela.Columns.Add("PrecoFmt", typeof(System.String));
 				if (AProdutos == false)
@@ -1959,9 +1927,7 @@ namespace UDados.Units
 			{
 				if (isClient)
 				{
-					System.String theCliente = ClienteEU;
-					System.String theClienteAlt = SysUtils.QuotedStr(theCliente, '\'');
-					VTabela.RowFilter = "Cliente = " + theClienteAlt + "";
+					VTabela.RowFilter = "Cliente = " + SysUtils.QuotedStr(ClienteEU, '\'') + "";
 				}
 				else
 				{
@@ -1973,11 +1939,9 @@ namespace UDados.Units
 
 			if (System.String.CompareOrdinal(Tabela, "Itens") == 0)
 			{
-				System.String thePedido = PedidoEU;
-				System.String thePedidoAlt = SysUtils.QuotedStr(thePedido, '\'');
 				// The items are filtered to PedidoEU without the empty check used in VisualItens,
 				// so an empty PedidoEU shows no items.
-				VTabela.RowFilter = "Pedido = " + thePedidoAlt + "";
+				VTabela.RowFilter = "Pedido = " + SysUtils.QuotedStr(PedidoEU, '\'') + "";
 				VTabela.Sort = "Pedido,Produto";
 			}
 
