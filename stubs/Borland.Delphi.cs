@@ -51,11 +51,6 @@ namespace Borland.Delphi
 		public MetaClass FClassParent;
 	}
 
-	/// <summary>Metaclass base under its short name.</summary>
-	public class b : MetaClass
-	{
-	}
-
 	/// <summary>A class reference handed to runtime support.</summary>
 	public class ClassReference : MetaClass
 	{
@@ -65,10 +60,10 @@ namespace Borland.Delphi
 	[AttributeUsage(AttributeTargets.Enum)]
 	public class TSubrangeAttribute : Attribute
 	{
-		public class r : b
+		public class MetaClass : Borland.Delphi.MetaClass
 		{
-			public static readonly r ds = new r();
-			public r() { FInstanceTypeHandle = typeof(TSubrangeAttribute).TypeHandle; }
+			public static readonly MetaClass Instance = new MetaClass();
+			public MetaClass() { FInstanceTypeHandle = typeof(TSubrangeAttribute).TypeHandle; }
 		}
 	}
 

@@ -773,7 +773,7 @@ Garvezo.WindowsCE.FormHelper.set_AutoScaleBaseSize(this, value);
 		}
 		[System.Runtime.InteropServices.ComVisibleAttribute(false),
 		CLSCompliant(false)]
-		public class MetaEditaItem: Borland.Delphi.b
+		public class MetaEditaItem: Borland.Delphi.MetaClass
 		{
 			public static EditaItem.MetaEditaItem Instance;
 			public MetaEditaItem()

@@ -293,7 +293,7 @@ namespace UListaClientes
 		}
 
 [System.CLSCompliant(false)][System.Runtime.InteropServices.ComVisible(false)]
-public class MetaListaClientes : Borland.Delphi.b
+public class MetaListaClientes : Borland.Delphi.MetaClass
 {
 	public static readonly ListaClientes.MetaListaClientes Instance;
 	public MetaListaClientes() : base()

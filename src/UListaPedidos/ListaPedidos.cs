@@ -34,7 +34,7 @@ namespace UListaPedidos
 	
 		#region static stuff
 		#region Nested Type: MetaListaPedidos
-		[CLSCompliant(false)][ComVisible(false)]public class MetaListaPedidos : Borland.Delphi.b
+		[CLSCompliant(false)][ComVisible(false)]public class MetaListaPedidos : Borland.Delphi.MetaClass
 		{
 			public MetaListaPedidos()
 			{

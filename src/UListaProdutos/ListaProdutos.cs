@@ -21,7 +21,7 @@ namespace UListaProdutos
 
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public class MetaListaProdutos : Borland.Delphi.b 
+		public class MetaListaProdutos : Borland.Delphi.MetaClass 
 		{
 			public static ListaProdutos.MetaListaProdutos Instance;
 

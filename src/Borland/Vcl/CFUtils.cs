@@ -467,7 +467,7 @@ namespace Borland.Vcl
         }
 
         [TMethod(36u)]
-        public static bool PrimitivesOnly(b Self, Type AType)
+        public static bool PrimitivesOnly(MetaClass Self, Type AType)
         {
             FieldInfo[] info = AType.GetFields();
             for (int I = 0; I < info.Length; I++)
@@ -701,12 +701,12 @@ namespace Borland.Delphi
         }
 
         [CLSCompliant(false), ComVisible(false)]
-        public class MetaClass : TSubrangeAttribute.r
+        public class MetaClass : TSubrangeAttribute.MetaClass
         {
             public MetaClass()
             {
                 this.FInstanceTypeHandle = typeof(TInt32SubrangeAttribute).TypeHandle;
-                this.FClassParent = TSubrangeAttribute.r.ds;
+                this.FClassParent = TSubrangeAttribute.MetaClass.Instance;
             }
 
             public static TInt32SubrangeAttribute.MetaClass Instance = new TInt32SubrangeAttribute.MetaClass();
@@ -722,7 +722,7 @@ namespace Borland.Delphi
     public class TResourceKeyStringAttribute : Attribute
     {
         [CLSCompliant(false), ComVisible(false)]
-        public class MetaClass : b
+        public class MetaClass : Borland.Delphi.MetaClass
         {
             public MetaClass()
             {
