@@ -29,7 +29,7 @@ namespace UListaCondicoes {
 			Garvezo.WindowsCE.ControlHelper.set_Name(this.gTabela, "gTabela");
 			this.gTabela.Size = new System.Drawing.Size(230, 230);
 			Garvezo.WindowsCE.ControlHelper.set_TabIndex(this.gTabela, 0);
-			this.gTabela.Click += new System.EventHandler(this.DataGrid1_Click);
+			this.gTabela.Click += new System.EventHandler(this.gTabela_Click);
 			this.bNOVO.Location = new System.Drawing.Point(5, 240);
 			Garvezo.WindowsCE.ControlHelper.set_Name(this.bNOVO, "bNOVO");
 			Garvezo.WindowsCE.ControlHelper.set_TabIndex(this.bNOVO, 1);
@@ -124,7 +124,7 @@ namespace UListaCondicoes {
 			RefreshView();
 		}
 		
-		private void DataGrid1_Click(object sender, System.EventArgs e) 
+		private void gTabela_Click(object sender, System.EventArgs e) 
 		{
 			//Verifica se a Tabela Interna está Vazia
 			if (UDados.Units.UDados.TTabela.Rows.Count != 0) 
@@ -216,7 +216,7 @@ namespace UListaCondicoes {
 				}
 				if (UDados.Units.UDados.fFound & editar) 
 				{
-					DataGrid1_Click(sender, e);
+					gTabela_Click(sender, e);
 				}
 				else 
 				{

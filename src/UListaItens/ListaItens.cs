@@ -42,7 +42,7 @@ namespace UListaItens {
 			this.gTabela.Name = "gTabela";
 			this.gTabela.Size = new System.Drawing.Size(230, 230);
 			this.gTabela.TabIndex = 0;
-			this.gTabela.Click += new System.EventHandler(this.DataGrid1_Click);
+			this.gTabela.Click += new System.EventHandler(this.gTabela_Click);
 			// 
 			// bNOVO
 			// 
@@ -115,7 +115,7 @@ namespace UListaItens {
 		/// Clicking an empty grid does nothing; otherwise the clicked row's product code is put in
 		/// ProdutoEU before the dialog opens, so the dialog edits that item.
 		/// </summary>
-		private void DataGrid1_Click(System.Object sender, System.EventArgs e) {
+		private void gTabela_Click(System.Object sender, System.EventArgs e) {
 			if (UDados.Units.UDados.VTabela.Count != 0) {
 				gTabela.Select(gTabela.CurrentRowIndex);
 				UDados.Units.UDados.RItens = UDados.Units.UDados.VItens[gTabela.CurrentRowIndex].Row;
@@ -199,7 +199,7 @@ namespace UListaItens {
 				// editar is never set to true, so a successful search only moves the grid
 				// selection and never opens the item dialog.
 				if ((UDados.Units.UDados.fFound && editar)) {
-					DataGrid1_Click(sender, e);
+					gTabela_Click(sender, e);
 				}
 				else if (UDados.Units.UDados.fFound == false) {
 					System.Windows.Forms.MessageBox.Show(SysUtils.Format("Registro [%s] não encontrado!", new object[] {eChave.Text}), "Procura");

@@ -81,7 +81,7 @@ namespace UListaPedidos
 			ControlHelper.set_Name(this.gTabela,"gTabela");
 			this.gTabela.Size = new System.Drawing.Size(230, 230);
 			ControlHelper.set_TabIndex(this.gTabela,0);
-			this.gTabela.Click += new System.EventHandler(this.DataGrid1_Click);
+			this.gTabela.Click += new System.EventHandler(this.gTabela_Click);
 			// 
 			// bNOVO
 			// 
@@ -132,7 +132,7 @@ namespace UListaPedidos
 			this.RefreshView();
 		}
 		
-		private void DataGrid1_Click(object sender, System.EventArgs e)
+		private void gTabela_Click(object sender, System.EventArgs e)
 		{
 			// With an empty table there is no row to open, so the click does nothing.
 			if (UDados.Units.UDados.VTabela.Count != 0)
@@ -220,7 +220,7 @@ namespace UListaPedidos
 				// number match.
 				if (UDados.Units.UDados.fFound & editar)
 				{
-					this.DataGrid1_Click(sender,e);
+					this.gTabela_Click(sender,e);
 				} else if (!UDados.Units.UDados.fFound)
 				{
 					MessageBox.Show(Borland.Vcl.Units.SysUtils.Format("Registro [%s] não encontrado!",new object[]{this.eChave.Text}),"Procura");

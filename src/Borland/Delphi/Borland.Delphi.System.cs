@@ -25,8 +25,8 @@ namespace Borland.Delphi
 				// what was actually thrown.
 				if(E is System.Runtime.CompilerServices.RuntimeWrappedException)
 				{
-					System.Runtime.CompilerServices.RuntimeWrappedException st = (System.Runtime.CompilerServices.RuntimeWrappedException)E;
-					Borland.Delphi.Units.System.ev = st.WrappedException;
+					System.Runtime.CompilerServices.RuntimeWrappedException wrapped = (System.Runtime.CompilerServices.RuntimeWrappedException)E;
+					Borland.Delphi.Units.System.ev = wrapped.WrappedException;
 				}
 				else
 				{

@@ -1619,31 +1619,31 @@ namespace UDados.Units
 			// AbreParametros.
 			if ((bool)RParametros["ControlaEstoque"] && RItens != null && ProcuraProduto(RItens["Produto"].ToString()))
 			{
-				System.Int32 iaux;
+				System.Int32 estoque;
 				if (System.String.CompareOrdinal(Movimento, "S") == 0)
 				{
-					iaux = SysUtils.StrToIntDef(RProdutos["EstoqueCaixas"].ToString(), 0) - SysUtils.StrToIntDef(RItens["Caixas"].ToString(), 0);
+					estoque = SysUtils.StrToIntDef(RProdutos["EstoqueCaixas"].ToString(), 0) - SysUtils.StrToIntDef(RItens["Caixas"].ToString(), 0);
 				}
 				else
 				{
-					iaux = SysUtils.StrToIntDef(RProdutos["EstoqueCaixas"].ToString(), 0) + SysUtils.StrToIntDef(RItens["Caixas"].ToString(), 0);
+					estoque = SysUtils.StrToIntDef(RProdutos["EstoqueCaixas"].ToString(), 0) + SysUtils.StrToIntDef(RItens["Caixas"].ToString(), 0);
 				}
 
-				RProdutos["EstoqueCaixas"] = iaux;
+				RProdutos["EstoqueCaixas"] = estoque;
 				if (System.String.CompareOrdinal(Movimento, "S") == 0)
 				{
 					// An "S" movement takes both the sold units and the bonus units out of
 					// EstoqueUnidades. Any other value for Movimento puts them back. Caixas and
 					// Unidades are adjusted separately, with no carry between boxes and units.
 					// Stock can go negative.
-					iaux = SysUtils.StrToIntDef(RProdutos["EstoqueUnidades"].ToString(), 0) - SysUtils.StrToIntDef(RItens["Unidades"].ToString(), 0) - SysUtils.StrToIntDef(RItens["Bonus"].ToString(), 0);
+					estoque = SysUtils.StrToIntDef(RProdutos["EstoqueUnidades"].ToString(), 0) - SysUtils.StrToIntDef(RItens["Unidades"].ToString(), 0) - SysUtils.StrToIntDef(RItens["Bonus"].ToString(), 0);
 				}
 				else
 				{
-					iaux = SysUtils.StrToIntDef(RProdutos["EstoqueUnidades"].ToString(), 0) + SysUtils.StrToIntDef(RItens["Unidades"].ToString(), 0) + SysUtils.StrToIntDef(RItens["Bonus"].ToString(), 0);
+					estoque = SysUtils.StrToIntDef(RProdutos["EstoqueUnidades"].ToString(), 0) + SysUtils.StrToIntDef(RItens["Unidades"].ToString(), 0) + SysUtils.StrToIntDef(RItens["Bonus"].ToString(), 0);
 				}
 
-				RProdutos["EstoqueUnidades"] = iaux;
+				RProdutos["EstoqueUnidades"] = estoque;
 				// With FlushChanges off this only accepts the change in memory; the file is
 				// written later by AtualizaBaseDados.
 				GravaProdutos();
