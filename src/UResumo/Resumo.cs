@@ -145,41 +145,41 @@ namespace UResumo
 					this.txtMediasPeriodo.Text = "";
 					// Pedidos
 					var Filtro = "Data >= #" + DataI.ToString(CultureInfo.InvariantCulture) + "# AND " + "Data <= #" + DataF.ToString(CultureInfo.InvariantCulture) + "#";
-					var S = 0.0d;
-					var J = 0.0d;
+					var Bruto = 0.0d;
+					var Liquido = 0.0d;
 					var I = 0;
-					var Pedido = UDados.Units.UDados.TPedidos.Select(Filtro);
+					var Pedidos = UDados.Units.UDados.TPedidos.Select(Filtro);
 					// Select can return an empty array; the null checks here and below treat a
 					// missing result as zero rows.
-					this.txtMediasPeriodo.Text = SysUtils.Format("Pedidos: %d", new object[] { Pedido == null ? 0 : Pedido.Length });
-					for (I = 0; I <= (Pedido == null ? 0 : Pedido.Length) - 1; I++)
+					this.txtMediasPeriodo.Text = SysUtils.Format("Pedidos: %d", new object[] { Pedidos == null ? 0 : Pedidos.Length });
+					for (I = 0; I <= (Pedidos == null ? 0 : Pedidos.Length) - 1; I++)
 					{
-						S = S + SysUtils.StrToFloatDef(Pedido[I]["TotalBruto"].ToString(), 0.0);
-						J = J + SysUtils.StrToFloatDef(Pedido[I]["TotalLiquido"].ToString(), 0.0);
+						Bruto = Bruto + SysUtils.StrToFloatDef(Pedidos[I]["TotalBruto"].ToString(), 0.0);
+						Liquido = Liquido + SysUtils.StrToFloatDef(Pedidos[I]["TotalLiquido"].ToString(), 0.0);
 					}
-					this.txtMediasPeriodo.Text = this.txtMediasPeriodo.Text + "; " + SysUtils.Format("B(%.2m) L(%.2m)", new object[] { S, J });
+					this.txtMediasPeriodo.Text = this.txtMediasPeriodo.Text + "; " + SysUtils.Format("B(%.2m) L(%.2m)", new object[] { Bruto, Liquido });
 					// Itens
 					Filtro = "Parent(ItensPedido).Data >= #" + DataI.ToString(CultureInfo.InvariantCulture) + "# AND " + "Parent(ItensPedido).Data <= #" + DataF.ToString(CultureInfo.InvariantCulture) + "#";
-					var Resumo = UDados.Units.UDados.ItensPedido.ChildTable.Select(Filtro);
-					this.txtMediasPeriodo.Text = this.txtMediasPeriodo.Text + "\r" + SysUtils.Format("Itens: %d", new object[] { Resumo == null ? 0 : Resumo.Length });
+					var Itens = UDados.Units.UDados.ItensPedido.ChildTable.Select(Filtro);
+					this.txtMediasPeriodo.Text = this.txtMediasPeriodo.Text + "\r" + SysUtils.Format("Itens: %d", new object[] { Itens == null ? 0 : Itens.Length });
 					int Caixas = 0;
 					int Unidades = 0;
-					for (I = 0; I <= (Resumo == null ? 0 : Resumo.Length) - 1; I++)
+					for (I = 0; I <= (Itens == null ? 0 : Itens.Length) - 1; I++)
 					{
-						UDados.Units.UDados.RItens = Resumo[I];
-						Caixas = Caixas + SysUtils.StrToIntDef(Resumo[I]["Caixas"].ToString(), 0);
-						Unidades = Unidades + SysUtils.StrToIntDef(Resumo[I]["Unidades"].ToString(), 0);
+						UDados.Units.UDados.RItens = Itens[I];
+						Caixas = Caixas + SysUtils.StrToIntDef(Itens[I]["Caixas"].ToString(), 0);
+						Unidades = Unidades + SysUtils.StrToIntDef(Itens[I]["Unidades"].ToString(), 0);
 					}
 					this.txtMediasPeriodo.Text = this.txtMediasPeriodo.Text + "; " + SysUtils.Format("C(%d) U(%d)", new object[] { Caixas, Unidades });
-					if ((Pedido == null ? 0 : Pedido.Length) > 0)
+					if ((Pedidos == null ? 0 : Pedidos.Length) > 0)
 					{
 						// Same truncating integer averages as on load, computed over the rows
 						// selected for the period only.
-						this.txtMediasPeriodo.Text = this.txtMediasPeriodo.Text + "\r" + SysUtils.Format("Média/Pedido: $(%.2f) I(%d) C(%d) U(%d)", new object[] { J / (Pedido == null ? 0 : Pedido.Length), (Resumo == null ? 0 : Resumo.Length) / (Pedido == null ? 0 : Pedido.Length), Caixas / (Pedido == null ? 0 : Pedido.Length), Unidades / (Pedido == null ? 0 : Pedido.Length) });
+						this.txtMediasPeriodo.Text = this.txtMediasPeriodo.Text + "\r" + SysUtils.Format("Média/Pedido: $(%.2f) I(%d) C(%d) U(%d)", new object[] { Liquido / (Pedidos == null ? 0 : Pedidos.Length), (Itens == null ? 0 : Itens.Length) / (Pedidos == null ? 0 : Pedidos.Length), Caixas / (Pedidos == null ? 0 : Pedidos.Length), Unidades / (Pedidos == null ? 0 : Pedidos.Length) });
 					}
-					if ((Resumo == null ? 0 : Resumo.Length) > 0)
+					if ((Itens == null ? 0 : Itens.Length) > 0)
 					{
-						this.txtMediasPeriodo.Text = this.txtMediasPeriodo.Text + "\r" + SysUtils.Format("Média/Item: $(%.2f) C(%d) U(%d)", new object[] { J / (Resumo == null ? 0 : Resumo.Length), Caixas / (Resumo == null ? 0 : Resumo.Length), Unidades / (Resumo == null ? 0 : Resumo.Length) });
+						this.txtMediasPeriodo.Text = this.txtMediasPeriodo.Text + "\r" + SysUtils.Format("Média/Item: $(%.2f) C(%d) U(%d)", new object[] { Liquido / (Itens == null ? 0 : Itens.Length), Caixas / (Itens == null ? 0 : Itens.Length), Unidades / (Itens == null ? 0 : Itens.Length) });
 					}
 					this.txtAguarde.Text = "Selecione o período de amostragem:";
 				}
@@ -257,8 +257,7 @@ namespace UResumo
 				Stats = Stats + "(" + System.Convert.ToString(Contagem[I]) + ")";
 			}
 			// Each entry is added with a leading space; Trim removes only the first one.
-			string vAuto = SysUtils.Trim(Stats);
-			return vAuto;
+			return SysUtils.Trim(Stats);
 		}
 		
 		/// <summary>
@@ -302,8 +301,7 @@ namespace UResumo
 				}
 				Stats = Stats + "(" + System.Convert.ToString(Contagem[I]) + ")";
 			}
-			string vAuto = SysUtils.Trim(Stats);
-			return vAuto;
+			return SysUtils.Trim(Stats);
 		}
 		
 		/// <summary>
@@ -354,8 +352,7 @@ namespace UResumo
 				}
 				Stats = Stats + "(" + System.Convert.ToString(Contagem[I - 1]) + ")";
 			}
-			string vAuto = SysUtils.Trim(Stats);
-			return vAuto;
+			return SysUtils.Trim(Stats);
 		}
 		
 		/// <summary>
