@@ -165,8 +165,8 @@ namespace UListaClientes
 					// Builds a Delphi-style format such as "%.6d" for LargCodCliente 6, so last
 					// code "41" becomes "000042". A code already longer than the width is not
 					// truncated.
-					string fmt = "%." + System.Convert.ToString(UDados.Units.UDados.MaxLen) + "d";
-					UDados.Units.UDados.NewId = Borland.Vcl.Units.SysUtils.Format(fmt, new object[] {Borland.Vcl.Units.SysUtils.StrToInt(UDados.Units.UDados.NewId) + 1});
+					string formato = "%." + System.Convert.ToString(UDados.Units.UDados.MaxLen) + "d";
+					UDados.Units.UDados.NewId = Borland.Vcl.Units.SysUtils.Format(formato, new object[] {Borland.Vcl.Units.SysUtils.StrToInt(UDados.Units.UDados.NewId) + 1});
 				}
 				else
 				{
